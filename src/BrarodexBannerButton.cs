@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BrarodexBannerButton : MonoBehaviour
+{
+	public void OnBrarodexBannerButton ()
+	{
+		Application.OpenURL ("https://play.google.com/store/apps/developer?id=STUDIO+BRARODEX");
+	}
+}

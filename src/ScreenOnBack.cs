@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ScreenOnBack : MonoBehaviour {
+
+    void OnBackButton() {
+        Destroy(gameObject);
+    }
+}
