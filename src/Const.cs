@@ -184,4 +184,12 @@ public static class Const {
 		public static readonly int	NO_THROW					= 0;
 		public static readonly int	THROW						= 1;
 	}
+
+	public static class Screen
+	{
+		public static readonly int	SCREEN_100					= 100;
+		public static readonly int	SCREEN_230					= 230;
+		public static readonly int	SCREEN_500					= 500;
+		public static readonly int	SCREEN_510					= 510;
+	}
 }

@@ -23,5 +23,6 @@ public class ReviewManager : SingletonMonoBehaviour<ReviewManager>
     /// </summary>
 	public void RequestReview()
     {
+        Application.OpenURL("https://play.google.com/store/apps/details?id=" + _androidID);
     }
 }

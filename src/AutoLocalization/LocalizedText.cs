@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace AutoLocalization
+{
+	/// <summary>
+	/// Text を今の言語で表示する
+	/// </summary>
+	public class LocalizedText : MonoBehaviour, LocalizerInterface
+	{
+		public LocalizedTextKey m_Key;
+		public Text m_Text;
+
+		void Start()
+		{
+			UpdateUI();
+		}
+
+		public void UpdateUI()
+		{
+			m_Text.text = LocalizationData.Entity.GetText(m_Key);
+		}
+	}
+}

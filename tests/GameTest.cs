@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// Each test plays on a freshly built scene, with PlayerPrefs in a file of its own and what the
+/// game prints captured.
+public abstract class GameTest : IDisposable
+{
+	readonly string m_PrefsPath = Path.Combine(Path.GetTempPath(), "escape-" + Guid.NewGuid().ToString("N") + ".prefs");
+	readonly StringWriter m_Output = new StringWriter();
+	readonly TextWriter m_Console = Console.Out;
+
+	protected GameTest()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", m_PrefsPath);
+		Debug.isDebugBuild = false;
+		Console.SetOut(m_Output);
+		GameScene.Start();
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(m_Console);
+		File.Delete(m_PrefsPath);
+		Assert.DoesNotContain("Error:", m_Output.ToString());
+	}
+
+	/// What the game printed so far.
+	protected string Output { get { return m_Output.ToString(); } }
+
+	/// The program started anew: the scene built again, PlayerPrefs read back from the file.
+	protected static void Restart() { GameScene.Start(); }
+
+	protected static void Tap(string name, string method) { GameScene.Command("tap " + name + " " + method); }
+
+	protected static GameObject Active(string name) { return GameScene.Find(name); }
+
+	/// A new game started from the title, on wall 1.
+	protected static void NewGame() { Tap("StartButton", "OnStartButton"); }
+
+	/// The screen shown on a wall: the wall's canvas holds one.
+	protected static GameObject Screen(int wallNo)
+	{
+		Transform canvas = Active("PanelWall" + wallNo).transform.FindChild("PanelWall" + wallNo + "CanvasParent");
+		return canvas.childCount == 0 ? null : canvas.GetChild(canvas.childCount - 1).gameObject;
+	}
+}
