@@ -153,7 +153,7 @@ public static class GameScene
 
 	/// A new object under parent (or at the top of the scene), carrying a class, tagged and
 	/// with the children that the class looks up by name.
-	static GameObject Child(GameObject parent, string name, Type type)
+	public static GameObject Child(GameObject parent, string name, Type type)
 	{
 		var go = new GameObject(name);
 		if (parent != null) go.transform.SetParent(parent.transform, false);

@@ -41,6 +41,21 @@ public abstract class GameTest : IDisposable
 	/// A new game started from the title, on wall 1.
 	protected static void NewGame() { Tap("StartButton", "OnStartButton"); }
 
+	/// Turns right from wall 1 until the wall shows.
+	protected static void TurnTo(int wallNo)
+	{
+		while (ApplicationController.panelWallNo != wallNo) Tap("RightButton", "OnRightButton");
+	}
+
+	/// A button that the real game holds in a screen's prefab, added to the screen shown on the wall.
+	protected static T AddToScreen<T>(int wallNo, string name, Action<T> setUp) where T : Component
+	{
+		var button = GameScene.Child(Screen(wallNo), name, typeof(T)).GetComponent<T>();
+		setUp(button);
+		GameScene.Settle();
+		return button;
+	}
+
 	/// The screen shown on a wall: the wall's canvas holds one.
 	protected static GameObject Screen(int wallNo)
 	{
