@@ -69,6 +69,9 @@ public static class GameScene
 		{ "MusicVolumeSlider", "OnValueChangeMusicSlider" }, { "EffectVolumeSlider", "OnValueChangeSoundSlider" },
 	};
 
+	/// Screens with a class of their own that the wall's switch shows under another screen number.
+	static readonly Dictionary<int, int> s_ScreenCases = new Dictionary<int, int> { { 332, 331 }, { 352, 351 } };
+
 	static readonly string[] s_FireworkNames = { "Eff_FireWorks_Red", "Eff_Small_FireWorks_Red", "Eff_FireWorks_Blue",
 		"Eff_Small_FireWorks_Blue", "Eff_FireWorks_Yellow", "Eff_Small_FireWorks_Yellow", "Eff_FireWorks_Green",
 		"Eff_Small_FireWorks_Green", "Eff_FireWorks_Rocket_BlueRain", "Eff_FireWorks_Rocket_Lingering_Flashes",
@@ -276,7 +279,8 @@ public static class GameScene
 		{
 			if (screen.Key == main)
 			{
-				foreach (int no in screens.Keys.Where(n => n != main && s_Game.GetType("Screen" + n) != null))
+				foreach (int no in screens.Keys.Where(n => n != main && s_Game.GetType("Screen" + n) != null)
+					.Select(n => s_ScreenCases.TryGetValue(n, out int shownBy) ? shownBy : n))
 				{
 					var button = Child(screen.Value, "ScreenButton" + no, typeof(ScreenButton)).GetComponent<ScreenButton>();
 					button.m_PanelWallTag = wallTag;

@@ -29,4 +29,80 @@ public class StartTests : GameTest
 		Assert.NotNull(Active("MoveButton"));
 		Assert.Null(Active("StartButton"));
 	}
+
+	[Fact]
+	public void ContinueResumesTheSavedProgress()
+	{
+		NewGame();
+		GameObject.FindWithTag("GameController").SendMessage("GetItem", Const.Item.MEMO);
+		Tap("ZoomItemBoard", "OnCloseButton");
+		ApplicationController.eventInfo[Const.Event.SHIKAKE1] = Const.EventInfo.ON;
+		GameObject.FindWithTag("GameController").SendMessage("SaveEventInfo");
+		Tap("ScreenButton120", "OnButton");
+
+		Restart();
+		Tap("LoadButton", "OnLoadGameButton");
+		Assert.Equal(Const.Item.MEMO, ApplicationController.itemTBL[0]);
+		Assert.Equal(Const.ItemInfo.GET_ITEM, ApplicationController.itemInfo[Const.Item.MEMO]);
+		Assert.Equal(Const.EventInfo.ON, ApplicationController.eventInfo[Const.Event.SHIKAKE1]);
+		Assert.Equal(Const.EventInfo.OFF, ApplicationController.eventInfo[Const.Event.SHIKAKE2]);
+		Assert.Equal("ItemSprite" + Const.Item.MEMO, Active("ItemImage0").GetComponent<UnityEngine.UI.Image>().sprite.name);
+		Assert.Equal(100, ApplicationController.nowScreenNo);
+	}
+
+	[Fact]
+	public void StartOverASavedGameAsksFirstAndYesWipesTheProgress()
+	{
+		NewGame();
+		GameObject.FindWithTag("GameController").SendMessage("GetItem", Const.Item.MEMO);
+		Tap("ZoomItemBoard", "OnCloseButton");
+		Tap("MenuButton", "OnMenuButton");
+		Debug.isDebugBuild = true;
+		Tap("MenuBoard", "OnGoTitleButton");
+		Tap("TitleButton", "OnMoveButton");
+
+		Tap("StartButton", "OnStartButton");
+		Tap("NewGameKakuninBoard", "OnCloseButton");
+		Assert.Null(Active("NewGameKakuninBoard"));
+		Assert.Equal(Const.Item.MEMO, ApplicationController.itemTBL[0]);
+
+		Tap("StartButton", "OnStartButton");
+		Tap("NewGameKakuninBoard", "OnCheckButton");
+		Assert.NotNull(Active("Game"));
+		Assert.Equal(99, ApplicationController.itemTBL[0]);
+		Restart();
+		Assert.Equal(99, ApplicationController.itemTBL[0]);
+		Assert.Equal(Const.ItemInfo.NO_ITEM, ApplicationController.itemInfo[Const.Item.MEMO]);
+		Assert.NotNull(Active("LoadButton"));
+	}
+
+	[Fact]
+	public void ArabicShowsTheTitleArtInsteadOfText()
+	{
+		PlayerPrefs.SetInt(Const.PlayerPrefsKey.Language, Const.Language.ARABIC);
+		PlayerPrefs.Save();
+		Restart();
+		Assert.NotNull(Active("ARTitleText"));
+		Assert.Null(Active("StartButtonText"));
+		Assert.NotNull(Active("StartButtonARTextImage"));
+	}
+
+	[Fact]
+	public void EveryCloseUpScreenIsReachedFromItsWallAndLeftAgain()
+	{
+		NewGame();
+		for (int wall = 1; wall <= 4; wall++)
+		{
+			TurnTo(wall);
+			foreach (Transform button in Screen(wall).transform)
+			{
+				if (!button.name.StartsWith("ScreenButton") || button.name == "ScreenButton") continue;
+				int no = int.Parse(button.name.Substring(12));
+				Tap(button.name, "OnButton");
+				Assert.True(ApplicationController.nowScreenNo / 10 == no / 10, button.name + " shows " + ApplicationController.nowScreenNo);
+				Tap("BackButton", "OnBackButton");
+				Assert.Equal(wall * 100, ApplicationController.nowScreenNo);
+			}
+		}
+	}
 }
