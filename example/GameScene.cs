@@ -43,7 +43,7 @@ public static class GameScene
 		{ "TitleButtonObj.m_LoadButtonObj", typeof(LoadGameButton) }, { "HintBoard.m_HintPrefab", typeof(HintBase) },
 		{ "HowToPlayBoard.m_Page1Obj", typeof(HowToPlayPage1) }, { "HowToPlayBoard.m_Page2Obj", typeof(HowToPlayPage2) },
 		{ "HowToPlayBoard.m_Page3Obj", typeof(HowToPlayPage3) }, { "HowToPlayBoard.m_Page4Obj", typeof(HowToPlayPage4) },
-		{ "HowToPlayBoard.m_Page5Obj", typeof(HowToPlayPage5) },
+		{ "HowToPlayBoard.m_Page5Obj", typeof(HowToPlayPage5) }, { "UIController.m_ErrorAdsBoardPrefab", typeof(ErrorMovieAdBoard) },
 	};
 
 	/// Text objects that show a localized text.
@@ -87,7 +87,9 @@ public static class GameScene
 		foreach (string name in s_FireworkNames)
 		{
 			GameObject prefab = Engine.Prefab(name);
-			prefab.AddComponent<Fireworks>().m_LifeTime = 4f;
+			// the coloured bursts of the loop fade; the rockets and the sparkler stay until the game despawns them
+			bool burst = new[] { "Red", "Blue", "Yellow", "Green" }.Any(name.EndsWith);
+			prefab.AddComponent<Fireworks>().m_LifeTime = burst ? 4f : float.PositiveInfinity;
 			prefab.tag = "Fireworks";
 			pool.prefabs[name] = prefab.transform;
 		}

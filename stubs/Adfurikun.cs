@@ -12,16 +12,18 @@ public class AdfurikunMovieRewardUtility : MonoBehaviour
 
 	public void setMovieRewardSrcObject(GameObject obj) { m_SrcObject = obj; }
 
-	public void playMovieReward()
-	{
-		Console.WriteLine("Ad: movie reward plays");
-		foreach (ADF_MovieStatus s in new[] { ADF_MovieStatus.START, ADF_MovieStatus.FINISH, ADF_MovieStatus.CLOSE })
-		{
-			m_SrcObject.SendMessage("MovieRewardCallback", new ArrayList { (int)s, "", "" });
-		}
-	}
+	public void playMovieReward() { Play(m_SrcObject, "MovieRewardCallback", "movie reward"); }
 
 	public void disposeResource() { Console.WriteLine("Ad: movie reward disposed"); }
+
+	internal static void Play(GameObject src, string callback, string kind)
+	{
+		Console.WriteLine("Ad: " + kind + " plays");
+		foreach (ADF_MovieStatus s in new[] { ADF_MovieStatus.START, ADF_MovieStatus.FINISH, ADF_MovieStatus.CLOSE })
+		{
+			src.SendMessage(callback, new ArrayList { (int)s, "", "" });
+		}
+	}
 }
 
 public class AdfurikunMovieInterstitialUtility : MonoBehaviour
@@ -32,14 +34,7 @@ public class AdfurikunMovieInterstitialUtility : MonoBehaviour
 
 	public void setMovieInterstitialSrcObject(GameObject obj) { m_SrcObject = obj; }
 
-	public void playMovieInterstitial()
-	{
-		Console.WriteLine("Ad: movie interstitial plays");
-		foreach (ADF_MovieStatus s in new[] { ADF_MovieStatus.START, ADF_MovieStatus.FINISH, ADF_MovieStatus.CLOSE })
-		{
-			m_SrcObject.SendMessage("MovieInterstitialCallback", new ArrayList { (int)s, "", "" });
-		}
-	}
+	public void playMovieInterstitial() { AdfurikunMovieRewardUtility.Play(m_SrcObject, "MovieInterstitialCallback", "movie interstitial"); }
 
 	public void disposeResource() { Console.WriteLine("Ad: movie interstitial disposed"); }
 }
