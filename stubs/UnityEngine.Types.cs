@@ -67,7 +67,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime = Engine.FrameTime;
-		public static float time;
 	}
 
 	public static class Debug

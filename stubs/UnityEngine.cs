@@ -134,14 +134,7 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
 		public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
 		public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
-		public int childCount { get { return m_Children.Count; } }
-		public Transform GetChild(int index) { return m_Children[index]; }
-
-		public Transform parent
-		{
-			get { return m_Parent; }
-			set { SetParent(value); }
-		}
+		public Transform parent { get { return m_Parent; } }
 
 		/// No world space here: positions are kept local either way.
 		public void SetParent(Transform p, bool worldPositionStays = true)
@@ -163,8 +156,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-
-		public Transform Find(string path) { return FindChild(path); }
 
 		public IEnumerator GetEnumerator() { return m_Children.ToList().GetEnumerator(); }
 	}
@@ -210,8 +201,6 @@ namespace UnityEngine
 			if (Engine.Advance(co)) m_Coroutines.Add(co);
 			return co;
 		}
-
-		public void StopAllCoroutines() { m_Coroutines.Clear(); }
 	}
 
 	public sealed class WaitForSeconds
@@ -243,7 +232,6 @@ namespace UnityEngine
 			s_Objects.Clear();
 			s_ToDestroy.Clear();
 			s_Loaded = false;
-			Time.time = 0f;
 			Time.deltaTime = FrameTime;
 			PlayerPrefs.Unload();
 			DG.Tweening.DOTween.Clear();
@@ -277,7 +265,6 @@ namespace UnityEngine
 		public static void Step()
 		{
 			Time.deltaTime = FrameTime;
-			Time.time += FrameTime;
 			List<MonoBehaviour> all = LiveBehaviours().ToList();
 			foreach (MonoBehaviour mb in all)
 			{

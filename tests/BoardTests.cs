@@ -121,7 +121,7 @@ public class BoardTests : GameTest
 		Assert.Null(Active("WatchAdsAnswerBoard"));
 		Assert.Null(Active("HintBoard"));
 		Transform board = Active("AnswerBoard").transform;
-		Assert.Equal("Answer1(Clone)", board.GetChild(board.childCount - 1).name);
+		Assert.Equal("Answer1(Clone)", board.Cast<Transform>().Last().name);
 		Tap("AnswerBoard", "OnCloseButton");
 		Assert.Null(Active("AnswerBoard"));
 		Assert.NotNull(Active("Game"));

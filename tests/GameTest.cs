@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.IO;
 using UnityEngine;
@@ -60,6 +61,6 @@ public abstract class GameTest : IDisposable
 	protected static GameObject Screen(int wallNo)
 	{
 		Transform canvas = Active("PanelWall" + wallNo).transform.FindChild("PanelWall" + wallNo + "CanvasParent");
-		return canvas.childCount == 0 ? null : canvas.GetChild(canvas.childCount - 1).gameObject;
+		return canvas.Cast<Transform>().LastOrDefault()?.gameObject;
 	}
 }
