@@ -44,6 +44,7 @@ public static class GameScene
 		{ "HowToPlayBoard.m_Page1Obj", typeof(HowToPlayPage1) }, { "HowToPlayBoard.m_Page2Obj", typeof(HowToPlayPage2) },
 		{ "HowToPlayBoard.m_Page3Obj", typeof(HowToPlayPage3) }, { "HowToPlayBoard.m_Page4Obj", typeof(HowToPlayPage4) },
 		{ "HowToPlayBoard.m_Page5Obj", typeof(HowToPlayPage5) }, { "UIController.m_ErrorAdsBoardPrefab", typeof(ErrorMovieAdBoard) },
+		{ "MenuBoard.m_SaveButtonObj", typeof(DebugSaveButton) }, { "MenuBoard.m_LoadButtonObj", typeof(DebugLoadButton) },
 	};
 
 	/// Text objects that show a localized text.

@@ -9,7 +9,15 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			GameScene.Command(line);
+			try
+			{
+				GameScene.Command(line);
+			}
+			catch (ArgumentException e)
+			{
+				// a name typed that no active object has
+				Console.WriteLine(e.Message);
+			}
 		}
 	}
 }

@@ -14,10 +14,6 @@ public class BoardTests : GameTest
 
 	static void Wait(float seconds) { GameScene.Command("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
 
-	static string TextOf(string name) { return Active(name).GetComponent<Text>().text; }
-
-	static int Count(string text, string part) { return text.Split(part).Length - 1; }
-
 	/// The mixer parameter set, or NaN when it is not set.
 	static float Mixer(string name)
 	{
@@ -396,8 +392,6 @@ public class BoardTests : GameTest
 		var menu = Active("MenuBoard").GetComponent<MenuBoard>();
 		menu.m_SaveButtonObj.SetActive(true);
 		menu.m_LoadButtonObj.SetActive(true);
-		if (menu.m_SaveButtonObj.GetComponent<DebugSaveButton>() == null) menu.m_SaveButtonObj.AddComponent<DebugSaveButton>();
-		if (menu.m_LoadButtonObj.GetComponent<DebugLoadButton>() == null) menu.m_LoadButtonObj.AddComponent<DebugLoadButton>();
 
 		Tap("SaveButton", "OnSaveButton");
 		Assert.StartsWith("01", PlayerPrefs.GetString(Const.PlayerPrefsKey.SaveEventInfo));

@@ -57,6 +57,24 @@ public abstract class GameTest : IDisposable
 		return button;
 	}
 
+	protected static void TapTimes(string name, string method, int times)
+	{
+		for (int i = 0; i < times; i++) Tap(name, method);
+	}
+
+	/// Picked up as the game gives it (the zoom board shows it), and the zoom board closed.
+	protected static void GetItem(int itemNo)
+	{
+		GameObject.FindWithTag("GameController").SendMessage("GetItem", itemNo);
+		Tap("ZoomItemBoard", "OnCloseButton");
+	}
+
+	protected static string SpriteOf(string name) { return Active(name).GetComponent<UnityEngine.UI.Image>().sprite.name; }
+
+	protected static string TextOf(string name) { return Active(name).GetComponent<UnityEngine.UI.Text>().text; }
+
+	protected static int Count(string text, string part) { return text.Split(part).Length - 1; }
+
 	/// The screen shown on a wall: the wall's canvas holds one.
 	protected static GameObject Screen(int wallNo)
 	{

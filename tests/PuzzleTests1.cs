@@ -16,7 +16,7 @@ public class PuzzleTests1 : GameTest
 		SolveClock();
 		Assert.Equal(ON, ApplicationController.eventInfo[Const.Event.SHIKAKE1]);
 		Assert.Equal(new[] { "Image220aSprite0", "Image220bSprite4", "Image220cSprite8" },
-			new[] { "Image220a", "Image220b", "Image220c" }.Select(Sprite));
+			new[] { "Image220a", "Image220b", "Image220c" }.Select(SpriteOf));
 		Assert.All(new[] { "Suji0", "Suji4", "Suji8" }, suji => Assert.NotNull(Active(suji)));
 		AssertOpened("Screen220");
 
@@ -36,7 +36,7 @@ public class PuzzleTests1 : GameTest
 		SolveSweets();
 		Assert.Equal(ON, ApplicationController.eventInfo[Const.Event.SHIKAKE2]);
 		Assert.Equal(new[] { "WagashiSprite0", "WagashiSprite1", "WagashiSprite2", "WagashiSprite3" },
-			Enumerable.Range(0, 4).Select(i => Sprite("ButtonImage" + i)));
+			Enumerable.Range(0, 4).Select(i => SpriteOf("ButtonImage" + i)));
 		AssertOpened("Screen470");
 		Restart();
 		Assert.Equal(ON, ApplicationController.eventInfo[Const.Event.SHIKAKE2]);
@@ -70,7 +70,7 @@ public class PuzzleTests1 : GameTest
 		Back(3);
 		Tap("ScreenButton310", "OnButton");
 		Assert.Equal(new[] { "Image310dSprite0", "Image310eSprite2", "Image310fSprite1", "Image310gSprite3" },
-			new[] { "Image310d", "Image310e", "Image310f", "Image310g" }.Select(Sprite));
+			new[] { "Image310d", "Image310e", "Image310f", "Image310g" }.Select(SpriteOf));
 		Back(3);
 
 		Tap("ScreenButton311", "OnButton");
@@ -80,7 +80,7 @@ public class PuzzleTests1 : GameTest
 		AssertOpened("Screen311");
 		Back(3);
 		Assert.Equal(new[] { "Image300dSprite0", "Image300eSprite1", "Image300fSprite2", "Image300gSprite3" },
-			new[] { "Image300d", "Image300e", "Image300f", "Image300g" }.Select(Sprite));
+			new[] { "Image300d", "Image300e", "Image300f", "Image300g" }.Select(SpriteOf));
 		Restart();
 		Assert.Equal(ON, ApplicationController.eventInfo[Const.Event.SHIKAKE4]);
 	}
@@ -92,7 +92,7 @@ public class PuzzleTests1 : GameTest
 		ApplicationController.hintInfo[Const.Hint.SHIKAKE6] = ON;
 		SetDials(5, 4, 0, 7, 3, 1);
 		Assert.Equal(ON, ApplicationController.eventInfo[Const.Event.SHIKAKE6]);
-		Assert.Equal("Dial6ImageSprite1", Sprite("DialImage5"));
+		Assert.Equal("Dial6ImageSprite1", SpriteOf("DialImage5"));
 		AssertOpened("Screen352");
 		Restart();
 		Assert.Equal(ON, ApplicationController.eventInfo[Const.Event.SHIKAKE6]);
@@ -159,14 +159,14 @@ public class PuzzleTests1 : GameTest
 		Assert.Contains("Play LockKeySound", Output);
 		Assert.Null(Active("Image120a"));
 		Open(2, 220);
-		Taps("Screen220", "OnButtonMaru", 1);
-		Taps("Screen220", "OnButtonShikaku", 4);
-		Taps("Screen220", "OnButtonHakkaku", 8);
+		TapTimes("Screen220", "OnButtonMaru", 1);
+		TapTimes("Screen220", "OnButtonShikaku", 4);
+		TapTimes("Screen220", "OnButtonHakkaku", 8);
 		SetDials(5, 4, 0, 7, 3, 0);
 		Open(4, 470);
-		Taps("Screen470", "OnButton2", 1);
-		Taps("Screen470", "OnButton3", 2);
-		Taps("Screen470", "OnButton4", 2);
+		TapTimes("Screen470", "OnButton2", 1);
+		TapTimes("Screen470", "OnButton3", 2);
+		TapTimes("Screen470", "OnButton4", 2);
 		Back(4);
 		Tap("ScreenButton490", "OnButton");
 		Press("Red", "Blue", "Green", "Red", "Green", "Blue");
@@ -204,9 +204,9 @@ public class PuzzleTests1 : GameTest
 		SolveSweets();
 		SolveKokeshi();
 		int taps = TapSounds();
-		Taps("Screen220", "OnButtonMaru", 1);
-		Taps("Screen470", "OnButton1", 1);
-		Taps("Screen311", "OnButton1", 1);
+		TapTimes("Screen220", "OnButtonMaru", 1);
+		TapTimes("Screen470", "OnButton1", 1);
+		TapTimes("Screen311", "OnButton1", 1);
 		Assert.Equal(taps, TapSounds());
 		Assert.Equal(0, ApplicationController.tokei0pos);
 		Assert.Equal(0, ApplicationController.wagashiStatus[0]);
@@ -225,16 +225,16 @@ public class PuzzleTests1 : GameTest
 	static void SolveClock()
 	{
 		Open(2, 220);
-		Taps("Screen220", "OnButtonShikaku", 4);
-		Taps("Screen220", "OnButtonHakkaku", 8);
+		TapTimes("Screen220", "OnButtonShikaku", 4);
+		TapTimes("Screen220", "OnButtonHakkaku", 8);
 	}
 
 	static void SolveSweets()
 	{
 		Open(4, 470);
-		Taps("Screen470", "OnButton2", 1);
-		Taps("Screen470", "OnButton3", 2);
-		Taps("Screen470", "OnButton4", 3);
+		TapTimes("Screen470", "OnButton2", 1);
+		TapTimes("Screen470", "OnButton3", 2);
+		TapTimes("Screen470", "OnButton4", 3);
 	}
 
 	static void SolveKokeshi()
@@ -246,19 +246,13 @@ public class PuzzleTests1 : GameTest
 	static void SetDials(params int[] turns)
 	{
 		Open(3, 351);	// shows Screen352 while the dial is locked
-		for (int i = 0; i < turns.Length; i++) Taps("Screen352", "OnDialButton" + (i + 1), turns[i]);
+		for (int i = 0; i < turns.Length; i++) TapTimes("Screen352", "OnDialButton" + (i + 1), turns[i]);
 	}
 
 	/// Presses the colour buttons without frames between: a press while the last is still down counts.
 	static void Press(params string[] colours)
 	{
 		foreach (string colour in colours) GameScene.Tap("Screen490", "On" + colour + "Button");
-		GameScene.Settle();
-	}
-
-	static void Taps(string name, string method, int times)
-	{
-		for (int i = 0; i < times; i++) GameScene.Tap(name, method);
 		GameScene.Settle();
 	}
 
@@ -284,13 +278,6 @@ public class PuzzleTests1 : GameTest
 		Back(wallNo);
 	}
 
-	/// Picked up (the zoom board shows it) and the zoom board closed.
-	static void GetItem(int itemNo)
-	{
-		GameObject.FindWithTag("GameController").SendMessage("GetItem", itemNo);
-		Tap("ZoomItemBoard", "OnCloseButton");
-	}
-
 	void AssertOpened(string screen)
 	{
 		Assert.Equal("UnLockSprite", LockSprite(screen));
@@ -298,8 +285,6 @@ public class PuzzleTests1 : GameTest
 	}
 
 	int TapSounds() { return Regex.Matches(Output, "Play ButtonTapSound").Count; }
-
-	static string Sprite(string name) { return Active(name).GetComponent<Image>().sprite.name; }
 
 	static string LockSprite(string screen)
 	{

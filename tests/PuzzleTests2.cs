@@ -11,23 +11,15 @@ public class PuzzleTests2 : GameTest
 	/// An item picked up as the game gives it (its zoom board closed), then selected in the item bar.
 	static void GiveAndSelect(int itemNo, int slot = 1)
 	{
-		GameObject.FindWithTag("GameController").SendMessage("GetItem", itemNo);
-		Tap("ZoomItemBoard", "OnCloseButton");
+		GetItem(itemNo);
 		Tap("Item", "OnItemButton" + slot);
-	}
-
-	static void TapTimes(string name, string method, int times)
-	{
-		for (int i = 0; i < times; i++) Tap(name, method);
 	}
 
 	int Plays(string clip) { return Regex.Matches(Output, "Play " + clip + "\\b").Count; }
 
 	static string LockSprite() { return Active("LockImage").GetComponent<LockImageObj>().m_LockImage.sprite.name; }
 
-	static Image Img(string name) { return Active(name).GetComponent<Image>(); }
-
-	static string Txt(string name) { return Active(name).GetComponent<Text>().text; }
+	static Image ImageOf(string name) { return Active(name).GetComponent<Image>(); }
 
 	static Vector3 Camera() { return Active("HanabiCamera").transform.localPosition; }
 
@@ -63,7 +55,7 @@ public class PuzzleTests2 : GameTest
 		Assert.NotNull(Active("Image550a"));
 		Tap("Screen550", "OnUseItemButton");
 		Assert.Null(Active("Image550a"));
-		Assert.Equal("ItemSprite" + Const.Item.TOTTE, Img("ItemImage0").sprite.name);
+		Assert.Equal("ItemSprite" + Const.Item.TOTTE, SpriteOf("ItemImage0"));
 		Assert.Equal(2, Plays("GetItemSound"));
 
 		Restart();
@@ -200,7 +192,7 @@ public class PuzzleTests2 : GameTest
 		TapTimes("Screen232", "OnButton1", 5);
 		TapTimes("Screen232", "OnButton2", 9);
 		TapTimes("Screen232", "OnButton3", 3);
-		Assert.Equal("593", Txt("ButtonText0") + Txt("ButtonText1") + Txt("ButtonText2"));
+		Assert.Equal("593", TextOf("ButtonText0") + TextOf("ButtonText1") + TextOf("ButtonText2"));
 		Assert.Equal("UnLockSprite", LockSprite());
 		Assert.Equal(99, ApplicationController.itemTBL[0]);
 
@@ -235,15 +227,15 @@ public class PuzzleTests2 : GameTest
 		GiveAndSelect(Const.Item.OMEN);
 		TurnTo(4);
 		Tap("ScreenButton460", "OnButton");
-		Assert.Equal(0, Img("Image4603").color.a);
+		Assert.Equal(0, ImageOf("Image4603").color.a);
 		Tap("Screen460", "OnButton4");
-		Assert.Equal(1, Img("Image4603").color.a);
+		Assert.Equal(1, ImageOf("Image4603").color.a);
 		Assert.Equal(Const.ItemInfo.DELETE_ITEM, ApplicationController.itemInfo[Const.Item.OMEN]);
 		Tap("Screen460", "OnButton1");
 		Tap("Screen460", "OnButton3");
 		Assert.Equal(new[] { 0, 1, 2, 3 }, ApplicationController.omenStatus);
-		Assert.Equal("Image460bSprite0", Img("Image4600").sprite.name);
-		Assert.Equal("Image460dSprite2", Img("Image4602").sprite.name);
+		Assert.Equal("Image460bSprite0", SpriteOf("Image4600"));
+		Assert.Equal("Image460dSprite2", SpriteOf("Image4602"));
 		Assert.Equal("UnLockSprite", LockSprite());
 
 		Restart();
@@ -356,7 +348,7 @@ public class PuzzleTests2 : GameTest
 		TurnTo(2);
 		Tap("ScreenButton232", "OnButton");
 		Tap("Screen232", "OnButton1");
-		Assert.Equal("0", Txt("ButtonText0"));
+		Assert.Equal("0", TextOf("ButtonText0"));
 		Assert.Equal(0, Plays("ButtonTapSound"));
 	}
 }

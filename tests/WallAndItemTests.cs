@@ -10,10 +10,8 @@ public class WallAndItemTests : GameTest
 	static readonly Color32 NotSelected = Color.white;
 	const int ON = 1, OFF = 0, Empty = 99;
 
-	static string SpriteOf(string name) { return Active(name).GetComponent<Image>().sprite.name; }
 	static Color32 ColourOf(string name) { return Active(name).GetComponent<Image>().color; }
 	static string Zoomed() { return Active("ZoomItemBoard").GetComponent<ZoomItemBoard>().m_ItemImage.sprite.name; }
-	static int Count(string text, string part) { return text.Split(part).Length - 1; }
 	static float X(string name) { return Active(name).transform.localPosition.x; }
 
 	/// A button on the screen shown on the wall to another of its screens, as the screen's prefab holds one.
