@@ -206,18 +206,21 @@ public static class GameScene
 		{
 			if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 			string key = f.DeclaringType.Name + "." + f.Name;
+			// m_TitleTextObj keeps its "Obj" where a field m_TitleText stands beside it
+			FieldInfo twin = type.GetField("m_" + Strip(f.Name));
+			string name = twin != null && twin != f && twin.IsPublic ? f.Name.Substring(2) : Strip(f.Name);
 			if (f.FieldType.IsArray)
 			{
 				var array = (Array)f.GetValue(c);
 				if (array == null) continue;
 				for (int i = 0; i < array.Length; i++)
 				{
-					if (array.GetValue(i) == null) array.SetValue(Make(c, f, f.FieldType.GetElementType(), Strip(f.Name) + i, key), i);
+					if (array.GetValue(i) == null) array.SetValue(Make(c, f, f.FieldType.GetElementType(), name + i, key), i);
 				}
 			}
 			else if (f.GetValue(c) == null)
 			{
-				object value = Make(c, f, f.FieldType, Strip(f.Name), key);
+				object value = Make(c, f, f.FieldType, name, key);
 				if (value != null) f.SetValue(c, value);
 			}
 		}

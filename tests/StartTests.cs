@@ -82,7 +82,8 @@ public class StartTests : GameTest
 		PlayerPrefs.SetInt(Const.PlayerPrefsKey.Language, Const.Language.ARABIC);
 		PlayerPrefs.Save();
 		Restart();
-		Assert.NotNull(Active("ARTitleText"));
+		Assert.NotNull(Active("ARTitleTextObj"));
+		Assert.Null(Active("TitleTextObj"));
 		Assert.Null(Active("StartButtonText"));
 		Assert.NotNull(Active("StartButtonARTextImage"));
 	}
