@@ -137,8 +137,14 @@ public static class GameScene
 
 	static GameObject Share(string field, GameObject parent, string name)
 	{
+		return s_Shared[field] = Child(parent, Strip(field), GameClass(name));
+	}
+
+	/// The game's component class of that name, if there is one.
+	static Type GameClass(string name)
+	{
 		Type type = s_Game.GetType(name);
-		return s_Shared[field] = Child(parent, Strip(field), type != null && type.IsSubclassOf(typeof(MonoBehaviour)) ? type : null);
+		return type != null && type.IsSubclassOf(typeof(MonoBehaviour)) ? type : null;
 	}
 
 	static void FillTree(GameObject go)
@@ -182,8 +188,7 @@ public static class GameScene
 				Transform at = go.transform;
 				foreach (string part in path.Split('/'))
 				{
-					Type partType = s_Game.GetType(part);
-					at = at.FindChild(part) ?? Child(at.gameObject, part, partType != null && partType.IsSubclassOf(typeof(MonoBehaviour)) ? partType : null).transform;
+					at = at.FindChild(part) ?? Child(at.gameObject, part, GameClass(part)).transform;
 				}
 			}
 		}
@@ -240,8 +245,7 @@ public static class GameScene
 			if (!s_FieldClass.TryGetValue(key, out Type cls))
 			{
 				string bare = Strip(f.Name);
-				cls = s_Game.GetType(bare) ?? s_Game.GetType(bare + "Obj");
-				if (cls != null && !cls.IsSubclassOf(typeof(MonoBehaviour))) cls = null;
+				cls = GameClass(bare) ?? GameClass(bare + "Obj");
 			}
 			GameObject go = f.Name.EndsWith("Prefab") ? NewPrefab(name, cls) : Child(parent, name, cls);
 			if (s_TextKeys.TryGetValue(key, out LocalizedTextKey textKey))

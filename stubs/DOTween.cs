@@ -51,7 +51,7 @@ namespace DG.Tweening
 			return left;
 		}
 
-		internal virtual void Rewind()
+		internal void Rewind()
 		{
 			m_Elapsed = 0f;
 		}
