@@ -71,7 +71,14 @@ public static class GameScene
 	};
 
 	/// Screens with a class of their own that the wall's switch shows under another screen number.
-	static readonly Dictionary<int, int> s_ScreenCases = new Dictionary<int, int> { { 332, 331 }, { 352, 351 } };
+	static readonly Dictionary<int, int> s_ScreenCases = new Dictionary<int, int> { { 332, 331 }, { 352, 351 }, { 460, 480 } };
+
+	/// Screen buttons that a main screen's prefab holds in a field, by the screen they lead to: Screen100's leads to the shoji lock.
+	static readonly Dictionary<int, string> s_OwnScreenButtons = new Dictionary<int, string> { { 120, "Close/ScreenButton" } };
+
+	/// Fields whose object sits inside another field's object, as the prefab groups them: Screen100's button to the
+	/// shoji lock belongs to its closed view.
+	static readonly Dictionary<string, string> s_Groups = new Dictionary<string, string> { { "Screen100.m_ScreenButtonObj", "m_CloseObj" } };
 
 	static readonly string[] s_FireworkNames = { "Eff_FireWorks_Red", "Eff_Small_FireWorks_Red", "Eff_FireWorks_Blue",
 		"Eff_Small_FireWorks_Blue", "Eff_FireWorks_Yellow", "Eff_Small_FireWorks_Yellow", "Eff_FireWorks_Green",
@@ -106,6 +113,9 @@ public static class GameScene
 		ad.AddComponent<AdBanner>();
 
 		GameObject canvas = new GameObject("Canvas");
+		// the walls sit beside the game screen, under the title and the game's buttons: the opened door hides the game screen, not the wall
+		GameObject walls = Share("m_PanelWallsObj", canvas, "PanelWallsObj");
+		for (int i = 1; i <= 4; i++) Child(walls, "PanelWall" + i, s_Game.GetType("PanelWall" + i));
 		Share("m_TitleObj", canvas, "TitleObj");
 		Share("m_TitleUIObj", canvas, "TitleUIObj");
 		GameObject titleButtons = Share("m_TitleButtonObj", canvas, "TitleButtonObj");
@@ -113,8 +123,6 @@ public static class GameScene
 		Child(titleButtons, "BrarodexBannerButton", typeof(BrarodexBannerButton));
 		GameObject game = Share("m_GameObj", canvas, "GameObj");
 		game.SetActive(false);
-		GameObject walls = Share("m_PanelWallsObj", game, "PanelWallsObj");
-		for (int i = 1; i <= 4; i++) Child(walls, "PanelWall" + i, s_Game.GetType("PanelWall" + i));
 		Share("m_ItemObj", game, "ItemObj");
 		Child(game, "LeftButton", typeof(LeftButton));
 		Child(game, "RightButton", typeof(RightButton));
@@ -210,7 +218,7 @@ public static class GameScene
 		foreach (FieldInfo f in type.GetFields(flags))
 		{
 			if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-			string key = f.DeclaringType.Name + "." + f.Name;
+			string key = type.Name + "." + f.Name;
 			// m_TitleTextObj keeps its "Obj" where a field m_TitleText stands beside it
 			FieldInfo twin = type.GetField("m_" + Strip(f.Name));
 			string name = twin != null && twin != f && twin.IsPublic ? f.Name.Substring(2) : Strip(f.Name);
@@ -234,7 +242,7 @@ public static class GameScene
 
 	static object Make(Component owner, FieldInfo f, Type type, string name, string key)
 	{
-		GameObject parent = owner.gameObject;
+		GameObject parent = s_Groups.TryGetValue(key, out string group) ? (GameObject)owner.GetType().GetField(group).GetValue(owner) : owner.gameObject;
 		if (s_Shared.TryGetValue(f.Name, out GameObject shared)) return type == typeof(GameObject) ? shared : (object)shared.transform;
 		if (type == typeof(Sprite)) return new Sprite(name);
 		if (type == typeof(AudioClip)) return new AudioClip(name);
@@ -292,10 +300,15 @@ public static class GameScene
 				foreach (int no in screens.Keys.Where(n => n != main && s_Game.GetType("Screen" + n) != null)
 					.Select(n => s_ScreenCases.TryGetValue(n, out int shownBy) ? shownBy : n))
 				{
-					var button = Child(screen.Value, "ScreenButton" + no, typeof(ScreenButton)).GetComponent<ScreenButton>();
-					button.m_PanelWallTag = wallTag;
-					button.m_ButtonNo = no;
+					Transform own = s_OwnScreenButtons.TryGetValue(no, out string child) ? screen.Value.transform.FindChild(child) : null;
+					AddScreenButton(own != null ? own.gameObject : Child(screen.Value, "ScreenButton" + no, typeof(ScreenButton)), wallTag, no);
 				}
+				continue;
+			}
+			if (screen.Key == 390)
+			{
+				// the opened door leads on to the clear, not back into the hidden room
+				AddScreenButton(Child(screen.Value, "ScreenButton391", typeof(ScreenButton)), wallTag, 391);
 				continue;
 			}
 			var back = Child(screen.Value, "BackButton", typeof(BackButton)).GetComponent<BackButton>();
@@ -307,6 +320,13 @@ public static class GameScene
 				s130.m_ScreenNo = main;
 			}
 		}
+	}
+
+	static void AddScreenButton(GameObject go, string wallTag, int no)
+	{
+		var button = go.GetComponent<ScreenButton>();
+		button.m_PanelWallTag = wallTag;
+		button.m_ButtonNo = no;
 	}
 
 	/// Runs a short time so that tweens and short waits complete.
@@ -371,7 +391,7 @@ public static class GameScene
 		}
 	}
 
-	/// The active objects as a tree, with each Image's sprite and each Text's text.
+	/// The active objects as a tree, with each shown Image's sprite (and its colour where it isn't white) and each Text's text.
 	public static string Show()
 	{
 		var lines = new List<string>();
@@ -383,7 +403,11 @@ public static class GameScene
 	{
 		string line = new string(' ', depth * 2) + go.name;
 		var image = go.GetComponent<Image>();
-		if (image != null && image.sprite != null) line += " [" + image.sprite.name + "]";
+		if (image != null && image.enabled && image.color.a > 0f)
+		{
+			if (image.sprite != null) line += " [" + image.sprite.name + "]";
+			if (!image.color.Equals(Color.white)) line += " " + image.color;
+		}
 		var text = go.GetComponent<Text>();
 		if (text != null) line += " \"" + text.text + "\"";
 		lines.Add(line);

@@ -200,8 +200,11 @@ public class BoardTests : GameTest
 	}
 
 	[Fact]
-	public void HowToPlayTurnsFivePagesWrappingBothWaysAndCloses()
+	public void HowToPlayTurnsFivePagesWrappingBothWaysShowingTheirTextsAndCloses()
 	{
+		Tap("LanguageButton", "OnLanguageButton");
+		Tap("LanguageBoard", "OnJapaneseButton");
+		Tap("LanguageBoard", "OnCloseButton");
 		Tap("HowToPlayButton", "OnHowToPlayButton");
 		var board = Active("HowToPlayBoard").GetComponent<HowToPlayBoard>();
 		GameObject[] pages = { board.m_Page1Obj, board.m_Page2Obj, board.m_Page3Obj, board.m_Page4Obj, board.m_Page5Obj };
@@ -211,11 +214,14 @@ public class BoardTests : GameTest
 			return Array.FindIndex(pages, p => p.activeSelf) + 1;
 		};
 		Assert.Equal(1, shown());
+		Assert.Contains("Localize \"気になるところをタップすると、近くで調べられます。\"", GameScene.Show());
 		var turned = new List<int>();
 		for (int i = 0; i < 5; i++)
 		{
 			Tap("HowToPlayBoard", "OnRightButton");
 			turned.Add(shown());
+			var tips = (AutoLocalization.LocalizedTextKey)Enum.Parse(typeof(AutoLocalization.LocalizedTextKey), "HelpTips" + shown());
+			Assert.Contains("Localize \"" + AutoLocalization.LocalizationData.Entity.GetText(tips) + "\"", GameScene.Show());
 		}
 		Tap("HowToPlayBoard", "OnLeftButton");
 		turned.Add(shown());
@@ -255,19 +261,28 @@ public class BoardTests : GameTest
 	}
 
 	[Fact]
-	public void ChoosingJapaneseIsSavedCheckedAndTurnsTheTitleTextsJapanese()
+	public void ChoosingJapaneseInPlayIsSavedCheckedAndTurnsTheHiddenTitleTextsJapanese()
 	{
 		Tap("LanguageButton", "OnLanguageButton");
-		var board = Active("LanguageBoard").GetComponent<LanguageBoard>();
-		Assert.Same(board.m_CheckedSprite, board.m_EnglishButtonImage.sprite);
 		Assert.Equal("Start", TextOf("StartButtonText"));
+		Tap("LanguageBoard", "OnGermanButton");
+		Assert.Equal("Starten", TextOf("StartButtonText"));
+		Tap("LanguageBoard", "OnCloseButton");
+		NewGame();
+		Tap("MenuButton", "OnMenuButton");
+		Tap("MenuBoard", "OnLanguageButton");
+		var board = Active("LanguageBoard").GetComponent<LanguageBoard>();
+		Assert.Same(board.m_CheckedSprite, board.m_GermanButtonImage.sprite);
 		Tap("LanguageBoard", "OnJapaneseButton");
 		Assert.Same(board.m_CheckedSprite, board.m_JapaneseButtonImage.sprite);
-		Assert.Same(board.m_UnCheckedSprite, board.m_EnglishButtonImage.sprite);
-		Assert.Equal("はじめから", TextOf("StartButtonText"));
-		Assert.Equal("あそびかた", TextOf("HowToPlayButtonText"));
+		Assert.Same(board.m_UnCheckedSprite, board.m_GermanButtonImage.sprite);
 		Tap("LanguageBoard", "OnCloseButton");
 		Assert.Null(Active("LanguageBoard"));
+		Tap("MenuButton", "OnMenuButton");
+		Tap("MenuBoard", "OnGoTitleButton");
+		Wait(1f);
+		Assert.Equal("つづきから", TextOf("LoadButtonText"));
+		Assert.Equal("あそびかた", TextOf("HowToPlayButtonText"));
 
 		Restart();
 		Assert.Equal(Const.Language.JAPANESE, ApplicationController.language);

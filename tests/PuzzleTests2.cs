@@ -226,7 +226,7 @@ public class PuzzleTests2 : GameTest
 		NewGame();
 		GiveAndSelect(Const.Item.OMEN);
 		TurnTo(4);
-		Tap("ScreenButton460", "OnButton");
+		Tap("ScreenButton480", "OnButton");
 		Assert.Equal(0, ImageOf("Image4603").color.a);
 		Tap("Screen460", "OnButton4");
 		Assert.Equal(1, ImageOf("Image4603").color.a);
@@ -247,7 +247,7 @@ public class PuzzleTests2 : GameTest
 	{
 		NewGame();
 		TurnTo(4);
-		Tap("ScreenButton460", "OnButton");
+		Tap("ScreenButton480", "OnButton");
 		Tap("Screen460", "OnButton4");
 		Assert.Equal(0, Plays("ButtonTapSound"));
 		Tap("Screen460", "OnButton1");
@@ -256,31 +256,24 @@ public class PuzzleTests2 : GameTest
 	}
 
 	[Fact]
-	public void EscapeDoorOpensWithItsSoundHidesTheGameAndEndsTheFireworks()
+	public void EscapeTheLastKeyOpensTheDoorHidesTheGameEndsTheFireworksAndLeadsToTheClearScreen()
 	{
 		ApplicationController.eventInfo[Const.Event.SHIKAKE15] = ON;
-		ApplicationController.eventInfo[Const.Event.DOOR] = ON;
 		NewGame();
+		GiveAndSelect(Const.Item.LAST_KEY);
 		TurnTo(3);
 		Assert.True(Fireworks() > 0);
-		AddToScreen<ScreenButton>(3, "ScreenButton390", b => { b.m_PanelWallTag = "PanelWall3"; b.m_ButtonNo = 390; });
-		Tap("ScreenButton390", "OnButton");
+		AddToScreen<UseKeyButton>(3, "UseKeyButton", b => { b.m_ItemKeyNo = Const.Item.LAST_KEY; b.m_UnlockEventNo = Const.Event.DOOR; b.m_TagName = UseKeyButton.PanelWallTag.PanelWall3; b.m_UnlockScreenNo = 390; });
+		Tap("UseKeyButton", "OnUseKeyButton");
+		Assert.NotNull(Active("Screen390"));
 		Assert.Equal(1, Plays("OpenDoorSound"));
 		Assert.Null(Active("Game"));
 		Assert.Equal(0, Fireworks());
 		GameScene.Command("wait 10");
 		Assert.Equal(0, Fireworks());
-	}
 
-	[Fact]
-	public void EscapeScreen391ShowsTheClearScreenAndSendsGameClear()
-	{
-		NewGame();
-		TurnTo(3);
-		AddToScreen<ScreenButton>(3, "ScreenButton391", b => { b.m_PanelWallTag = "PanelWall3"; b.m_ButtonNo = 391; });
 		Tap("ScreenButton391", "OnButton");
 		Assert.NotNull(Active("Clear"));
-		Assert.Null(Active("Game"));
 		Assert.Contains("Analytics GameClear", Output);
 	}
 
@@ -325,7 +318,7 @@ public class PuzzleTests2 : GameTest
 		TapTimes("Screen332", "OnButton3", 4);
 		TapTimes("Screen332", "OnButton4", 7);
 		TurnTo(4);
-		Tap("ScreenButton460", "OnButton");
+		Tap("ScreenButton480", "OnButton");
 		Tap("Screen460", "OnButton4");
 		Tap("Screen460", "OnButton1");
 		Tap("Screen460", "OnButton3");

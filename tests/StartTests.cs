@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Audio;
 using Xunit;
@@ -38,7 +39,7 @@ public class StartTests : GameTest
 		Tap("ZoomItemBoard", "OnCloseButton");
 		ApplicationController.eventInfo[Const.Event.SHIKAKE1] = Const.EventInfo.ON;
 		GameObject.FindWithTag("GameController").SendMessage("SaveEventInfo");
-		Tap("ScreenButton120", "OnButton");
+		Tap("ScreenButton", "OnButton");
 
 		Restart();
 		Tap("LoadButton", "OnLoadGameButton");
@@ -95,12 +96,10 @@ public class StartTests : GameTest
 		for (int wall = 1; wall <= 4; wall++)
 		{
 			TurnTo(wall);
-			foreach (Transform button in Screen(wall).transform)
+			foreach (string button in Object.FindObjectsOfType<ScreenButton>().Where(b => b.m_PanelWallTag == "PanelWall" + wall).Select(b => b.name).ToList())
 			{
-				if (!button.name.StartsWith("ScreenButton") || button.name == "ScreenButton") continue;
-				int no = int.Parse(button.name.Substring(12));
-				Tap(button.name, "OnButton");
-				Assert.True(ApplicationController.nowScreenNo / 10 == no / 10, button.name + " shows " + ApplicationController.nowScreenNo);
+				Tap(button, "OnButton");
+				Assert.Equal("Screen" + ApplicationController.nowScreenNo + "(Clone)", Screen(wall).name);
 				Tap("BackButton", "OnBackButton");
 				Assert.Equal(wall * 100, ApplicationController.nowScreenNo);
 			}

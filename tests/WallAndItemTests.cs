@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,6 +14,7 @@ public class WallAndItemTests : GameTest
 	static Color32 ColourOf(string name) { return Active(name).GetComponent<Image>().color; }
 	static string Zoomed() { return Active("ZoomItemBoard").GetComponent<ZoomItemBoard>().m_ItemImage.sprite.name; }
 	static float X(string name) { return Active(name).transform.localPosition.x; }
+	static string Shown(string name) { return GameScene.Show().Split(Environment.NewLine).Select(l => l.Trim()).First(l => l.Split(' ')[0] == name); }
 
 	/// A button on the screen shown on the wall to another of its screens, as the screen's prefab holds one.
 	static void Go(int wallNo, int screenNo)
@@ -328,11 +330,12 @@ public class WallAndItemTests : GameTest
 		Go(1, 581);
 		PickUp(Const.Item.NAYA_KEY);
 		Tap("Item", "OnItemButton1");
+		Assert.Equal("FrameImage0 RGBA(1, 0.518, 0, 1)", Shown("FrameImage0"));
 		AddShedLock();
 		Tap("UseKeyButton", "OnUseKeyButton");
 		Assert.Contains("Play UnlockKeySound", Output);
 		Assert.NotNull(Active("Screen581"));
-		Assert.Equal(0, ColourOf("ItemImage0").a);
+		Assert.Equal("ItemImage0", Shown("ItemImage0"));
 
 		Restart();
 		Assert.Equal(ON, ApplicationController.eventInfo[Const.Event.SHIKAKE10]);

@@ -11,7 +11,8 @@ namespace AutoLocalization
 		public LocalizedTextKey m_Key;
 		public Text m_Text;
 
-		void Start()
+		// 表示されるたびに今の言語にする (非表示の間の言語変更も反映)
+		void OnEnable()
 		{
 			UpdateUI();
 		}
