@@ -74,7 +74,7 @@ public static class GameScene
 	static readonly Dictionary<int, int> s_ScreenCases = new Dictionary<int, int> { { 332, 331 }, { 352, 351 }, { 460, 480 } };
 
 	/// Screen buttons that a main screen's prefab holds in a field, by the screen they lead to: Screen100's leads to the shoji lock.
-	static readonly Dictionary<int, string> s_OwnScreenButtons = new Dictionary<int, string> { { 120, "Close/ScreenButton" } };
+	static readonly Dictionary<int, string> s_OwnScreenButtons = new Dictionary<int, string> { { 120, "m_ScreenButtonObj" } };
 
 	/// Fields whose object sits inside another field's object, as the prefab groups them: Screen100's button to the
 	/// shoji lock belongs to its closed view.
@@ -300,8 +300,12 @@ public static class GameScene
 				foreach (int no in screens.Keys.Where(n => n != main && s_Game.GetType("Screen" + n) != null)
 					.Select(n => s_ScreenCases.TryGetValue(n, out int shownBy) ? shownBy : n))
 				{
-					Transform own = s_OwnScreenButtons.TryGetValue(no, out string child) ? screen.Value.transform.FindChild(child) : null;
-					AddScreenButton(own != null ? own.gameObject : Child(screen.Value, "ScreenButton" + no, typeof(ScreenButton)), wallTag, no);
+					if (s_OwnScreenButtons.TryGetValue(no, out string field))
+					{
+						Component own = screen.Value.GetComponent(GameClass("Screen" + main));
+						AddScreenButton((GameObject)own.GetType().GetField(field).GetValue(own), wallTag, no);
+					}
+					else AddScreenButton(Child(screen.Value, "ScreenButton" + no, typeof(ScreenButton)), wallTag, no);
 				}
 				continue;
 			}

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System;
 using System.IO;
@@ -55,6 +56,12 @@ public abstract class GameTest : IDisposable
 		setUp(button);
 		GameScene.Settle();
 		return button;
+	}
+
+	/// The screen buttons shown that lead to a screen of the wall.
+	protected static IEnumerable<ScreenButton> ScreenButtons(int wallNo)
+	{
+		return UnityEngine.Object.FindObjectsOfType<ScreenButton>().Where(b => b.m_PanelWallTag == "PanelWall" + wallNo);
 	}
 
 	protected static void TapTimes(string name, string method, int times)

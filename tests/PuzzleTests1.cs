@@ -259,7 +259,7 @@ public class PuzzleTests1 : GameTest
 	static void Open(int wallNo, int screenNo)
 	{
 		TurnTo(wallNo);
-		Tap(Object.FindObjectsOfType<ScreenButton>().First(b => b.m_PanelWallTag == "PanelWall" + wallNo && b.m_ButtonNo == screenNo).name, "OnButton");
+		Tap(ScreenButtons(wallNo).First(b => b.m_ButtonNo == screenNo).name, "OnButton");
 	}
 
 	static void Back(int wallNo)

@@ -96,7 +96,7 @@ public class StartTests : GameTest
 		for (int wall = 1; wall <= 4; wall++)
 		{
 			TurnTo(wall);
-			foreach (string button in Object.FindObjectsOfType<ScreenButton>().Where(b => b.m_PanelWallTag == "PanelWall" + wall).Select(b => b.name).ToList())
+			foreach (string button in ScreenButtons(wall).Select(b => b.name).ToList())
 			{
 				Tap(button, "OnButton");
 				Assert.Equal("Screen" + ApplicationController.nowScreenNo + "(Clone)", Screen(wall).name);
