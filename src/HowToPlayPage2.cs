@@ -43,6 +43,16 @@ public class HowToPlayPage2 : HowToPlayPage {
         sequence.Restart(true, -1);
     }
 
+    void OnDisable()
+    {
+        sequence.Pause();
+    }
+
+    void OnDestroy()
+    {
+        sequence.Kill();
+    }
+
 	private	void AnimationInitProc()
     {
         m_TapImageObj.transform.localPosition = new Vector3(0.0f, -70.0f, 0.0f);

@@ -55,6 +55,16 @@ public class HowToPlayPage4 : HowToPlayPage
         this.sequence.Restart(true);
     }
 
+    private void OnDisable()
+    {
+        this.sequence.Pause();
+    }
+
+    private void OnDestroy()
+    {
+        this.sequence.Kill();
+    }
+
     private void AnimationInitProc()
     {
         m_TapImageObj.transform.localPosition = new Vector3(0f, -90f, 0f);

@@ -247,13 +247,18 @@ public class BoardTests : GameTest
 		Assert.False(page2.m_DoorObj.activeSelf);
 
 		Tap("HowToPlayBoard", "OnRightButton");
+		Vector3 left2 = page2.m_TapImageObj.transform.localPosition;
 		var page3 = board.m_Page3Obj.GetComponent<HowToPlayPage3>();
 		Assert.Contains(Watch(4f, () => page3.m_TapImageObj.transform.localPosition), p => Near(p, -16f, -275f));
 		Assert.True(page3.m_ScaleUpObj.activeSelf);
+		// a page turned away stops where it was
+		Assert.Equal(left2, page2.m_TapImageObj.transform.localPosition);
 
 		Tap("HowToPlayBoard", "OnRightButton");
+		Vector3 left3 = page3.m_TapImageObj.transform.localPosition;
 		var page4 = board.m_Page4Obj.GetComponent<HowToPlayPage4>();
 		moves = Watch(8f, () => page4.m_TapImageObj.transform.localPosition);
+		Assert.Equal(left3, page3.m_TapImageObj.transform.localPosition);
 		Assert.Contains(moves, p => Near(p, -90f, -275f));
 		Assert.Contains(moves, p => Near(p, -26f, -275f));
 		Assert.True(Near(moves.Last(), 0f, -90f));
