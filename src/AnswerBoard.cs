@@ -10,7 +10,7 @@ public class AnswerBoard : MonoBehaviour
 	void Start()
 	{
 		// 開いていたヒントの答えを表示する
-		GameObject answerObj = Instantiate(m_AnswerPrefab[ApplicationController.hintNo]) as GameObject;
+		GameObject answerObj = Instantiate(m_AnswerPrefab[ApplicationController.hintNo]);
 		answerObj.transform.SetParent(gameObject.transform, false);
 		answerObj.transform.localPosition = new Vector3(0.0f, 50.0f, 0.0f);
 	}

@@ -24,7 +24,7 @@ public class HintBoard : MonoBehaviour
 		var eventParameter = new System.Collections.Generic.Dictionary<string, object>() { { "HintNo", m_HintNo } };
 		Analytics.CustomEvent (eventName, eventParameter);
 
-		GameObject hintObj = Instantiate(m_HintPrefab[m_HintNo]) as GameObject;
+		GameObject hintObj = Instantiate(m_HintPrefab[m_HintNo]);
 		hintObj.transform.SetParent(gameObject.transform, false);
 		hintObj.transform.localPosition = new Vector3(0.0f, 50.0f, 0.0f);
 	}

@@ -46,7 +46,7 @@ public class PanelWall1 : MonoBehaviour
         {
             case 100:
 
-                GameObject newObj = (GameObject)Instantiate(m_Screen100Prefab);
+                GameObject newObj = Instantiate(m_Screen100Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
@@ -57,25 +57,25 @@ public class PanelWall1 : MonoBehaviour
                 break;
 
             case 103:
-                newObj = (GameObject)Instantiate(m_Screen103Prefab);
+                newObj = Instantiate(m_Screen103Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 104:
-                newObj = (GameObject)Instantiate(m_Screen104Prefab);
+                newObj = Instantiate(m_Screen104Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 120:
-                newObj = (GameObject)Instantiate(m_Screen120Prefab);
+                newObj = Instantiate(m_Screen120Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 130:
-                newObj = (GameObject)Instantiate(m_Screen130Prefab);
+                newObj = Instantiate(m_Screen130Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
@@ -87,38 +87,38 @@ public class PanelWall1 : MonoBehaviour
                 break;
 
             case 500:
-                newObj = (GameObject)Instantiate(m_Screen500Prefab);
+                newObj = Instantiate(m_Screen500Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 510:
-                newObj = (GameObject)Instantiate(m_Screen510Prefab);
+                newObj = Instantiate(m_Screen510Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
                 break;
 
             case 520:
-                newObj = (GameObject)Instantiate(m_Screen520Prefab);
+                newObj = Instantiate(m_Screen520Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 530:
-                newObj = (GameObject)Instantiate(m_Screen530Prefab);
+                newObj = Instantiate(m_Screen530Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 540:
-                newObj = (GameObject)Instantiate(m_Screen540Prefab);
+                newObj = Instantiate(m_Screen540Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 550:
-                newObj = (GameObject)Instantiate(m_Screen550Prefab);
+                newObj = Instantiate(m_Screen550Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
@@ -126,12 +126,12 @@ public class PanelWall1 : MonoBehaviour
             case 560:
                 if (ApplicationController.eventInfo[Const.Event.SHIKAKE14] == Const.EventInfo.OFF)
                 {
-                    newObj = (GameObject)Instantiate(m_Screen560Prefab);
+                    newObj = Instantiate(m_Screen560Prefab);
                 }
                 else
                 {
                     ApplicationController.nowScreenNo = 561;
-                    newObj = (GameObject)Instantiate(m_Screen561Prefab);
+                    newObj = Instantiate(m_Screen561Prefab);
                 }
 
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
@@ -139,13 +139,13 @@ public class PanelWall1 : MonoBehaviour
                 break;
 
             case 561:
-                newObj = (GameObject)Instantiate(m_Screen561Prefab);
+                newObj = Instantiate(m_Screen561Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 580:
-                newObj = (GameObject)Instantiate(m_Screen580Prefab);
+                newObj = Instantiate(m_Screen580Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
@@ -153,12 +153,12 @@ public class PanelWall1 : MonoBehaviour
             case 581:
                 if(ApplicationController.eventInfo[Const.Event.SHIKAKE10] == Const.EventInfo.ON)
                 {
-                    newObj = (GameObject)Instantiate(m_Screen581Prefab);
+                    newObj = Instantiate(m_Screen581Prefab);
                 }
                 else
                 {
                     ApplicationController.nowScreenNo = 582;
-                    newObj = (GameObject)Instantiate(m_Screen582Prefab);
+                    newObj = Instantiate(m_Screen582Prefab);
                 }
 
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
@@ -167,7 +167,7 @@ public class PanelWall1 : MonoBehaviour
                 break;
 
             case 582:
-                newObj = (GameObject)Instantiate(m_Screen582Prefab);
+                newObj = Instantiate(m_Screen582Prefab);
                 newObj.transform.SetParent(m_PanelWall1CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;

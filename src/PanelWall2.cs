@@ -41,7 +41,7 @@ public class PanelWall2 : MonoBehaviour
         {
             case 200:
 
-                GameObject newObj = (GameObject)Instantiate(m_Screen200Prefab);
+                GameObject newObj = Instantiate(m_Screen200Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
@@ -52,7 +52,7 @@ public class PanelWall2 : MonoBehaviour
                 break;
 
             case 210:
-                newObj = (GameObject)Instantiate(m_Screen210Prefab);
+                newObj = Instantiate(m_Screen210Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
@@ -66,12 +66,12 @@ public class PanelWall2 : MonoBehaviour
             case 220:
                 if (ApplicationController.eventInfo[Const.Event.SHIKAKE1] == Const.EventInfo.OFF)
                 {
-                    newObj = (GameObject)Instantiate(m_Screen220Prefab);
+                    newObj = Instantiate(m_Screen220Prefab);
                 }
                 else
                 {
                     ApplicationController.nowScreenNo = 221;
-                    newObj = (GameObject)Instantiate(m_Screen221Prefab);
+                    newObj = Instantiate(m_Screen221Prefab);
                 }
 
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
@@ -79,25 +79,25 @@ public class PanelWall2 : MonoBehaviour
                 break;
 
             case 221:
-                newObj = (GameObject)Instantiate(m_Screen221Prefab);
+                newObj = Instantiate(m_Screen221Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 230:
-                newObj = (GameObject)Instantiate(m_Screen230Prefab);
+                newObj = Instantiate(m_Screen230Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 232:
-                newObj = (GameObject)Instantiate(m_Screen232Prefab);
+                newObj = Instantiate(m_Screen232Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 240:
-                newObj = (GameObject)Instantiate(m_Screen240Prefab);
+                newObj = Instantiate(m_Screen240Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
@@ -109,13 +109,13 @@ public class PanelWall2 : MonoBehaviour
                 break;
 
             case 600:
-                newObj = (GameObject)Instantiate(m_Screen600Prefab);
+                newObj = Instantiate(m_Screen600Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 610:
-                newObj = (GameObject)Instantiate(m_Screen610Prefab);
+                newObj = Instantiate(m_Screen610Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
@@ -126,19 +126,19 @@ public class PanelWall2 : MonoBehaviour
                 break;
 
             case 611:
-                newObj = (GameObject)Instantiate(m_Screen611Prefab);
+                newObj = Instantiate(m_Screen611Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 620:
-                newObj = (GameObject)Instantiate(m_Screen620Prefab);
+                newObj = Instantiate(m_Screen620Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;
 
             case 630:
-                newObj = (GameObject)Instantiate(m_Screen630Prefab);
+                newObj = Instantiate(m_Screen630Prefab);
                 newObj.transform.SetParent(m_PanelWall2CanvasParent, false);
                 newObj.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
                 break;

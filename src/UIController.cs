@@ -117,7 +117,7 @@ public class UIController : MonoBehaviour {
 	/// メニューを表示する
 	/// </summary>
 	void DispMenuBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_MenuBoardPrefab);
+		GameObject boardObject = Instantiate(m_MenuBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 	}
@@ -126,7 +126,7 @@ public class UIController : MonoBehaviour {
 	/// あそびかたの説明を表示する
 	/// </summary>
 	void DispHowToPlayBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_HowToPlayBoardPrefab);
+		GameObject boardObject = Instantiate(m_HowToPlayBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 		
@@ -136,7 +136,7 @@ public class UIController : MonoBehaviour {
 	/// 言語設定を表示する
 	/// </summary>
 	void DispLanguageBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_LanguageBoardPrefab);
+		GameObject boardObject = Instantiate(m_LanguageBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 		
@@ -146,7 +146,7 @@ public class UIController : MonoBehaviour {
 	/// 音量設定を表示する
 	/// </summary>
 	void DispSoundBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_SoundBoardPrefab);
+		GameObject boardObject = Instantiate(m_SoundBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 		
@@ -164,7 +164,7 @@ public class UIController : MonoBehaviour {
 			Destroy(zoomItemBoard);				
 		}
 
-		GameObject boardObject = (GameObject)Instantiate(m_ZoomItemBoardPrefab);
+		GameObject boardObject = Instantiate(m_ZoomItemBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 50.0f, 0.0f);
 		boardObject.SendMessage( "DispItem", _info );
@@ -175,7 +175,7 @@ public class UIController : MonoBehaviour {
 	/// メモを拡大表示する
 	/// </summary>
 	void DispZoomMemoBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_ZoomMemoBoardPrefab);
+		GameObject boardObject = Instantiate(m_ZoomMemoBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 50.0f, 0.0f);
 	}
@@ -185,7 +185,7 @@ public class UIController : MonoBehaviour {
 	/// 本を拡大表示する
 	/// </summary>
 	void DispZoomBookBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_ZoomBookBoardPrefab);
+		GameObject boardObject = Instantiate(m_ZoomBookBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 50.0f, 0.0f);
 	}
@@ -196,7 +196,7 @@ public class UIController : MonoBehaviour {
 	/// ヒントを見るための広告を見るボードの表示
 	/// </summary>
 	void DispWatchAdsBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_WatchAdsBoardPrefab);
+		GameObject boardObject = Instantiate(m_WatchAdsBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 	}
@@ -205,7 +205,7 @@ public class UIController : MonoBehaviour {
 	/// 答えを見るための広告を見るボードの表示
 	/// </summary>
 	void DispWatchAdsAnswerBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_WatchAdsAnswerBoardPrefab);
+		GameObject boardObject = Instantiate(m_WatchAdsAnswerBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 	}
@@ -214,7 +214,7 @@ public class UIController : MonoBehaviour {
 	/// 最初からをするときに確認するボードの表示
 	/// </summary>
 	void DispNewGameKakuninBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_NewGameKakuninBoardPrefab);
+		GameObject boardObject = Instantiate(m_NewGameKakuninBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 	}
@@ -224,7 +224,7 @@ public class UIController : MonoBehaviour {
 	/// ヒントボードの表示
 	/// </summary>
 	void DispHintBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_HintBoardPrefab);
+		GameObject boardObject = Instantiate(m_HintBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 	}
@@ -233,7 +233,7 @@ public class UIController : MonoBehaviour {
 	/// 答えボードの表示
 	/// </summary>
 	void DispAnswerBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_AnswerBoardPrefab);
+		GameObject boardObject = Instantiate(m_AnswerBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 		
@@ -248,7 +248,7 @@ public class UIController : MonoBehaviour {
 	/// 広告エラーボードの表示
 	/// </summary>
 	void DispErrorAdsBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_ErrorAdsBoardPrefab);
+		GameObject boardObject = Instantiate(m_ErrorAdsBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 	}
@@ -257,7 +257,7 @@ public class UIController : MonoBehaviour {
 	/// せんこ花火のイベントボードの表示
 	/// </summary>
 	void DispEventSenkoHanabiBoard () {
-		GameObject boardObject = (GameObject)Instantiate(m_EventSenkoHanabiBoardPrefab);
+		GameObject boardObject = Instantiate(m_EventSenkoHanabiBoardPrefab);
 		boardObject.transform.SetParent(canvasParent, false);
 		boardObject.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 	}
