@@ -40,8 +40,8 @@ public class PanelWall3 : MonoBehaviour {
 
   void OnScreenButton(int _buttonNo)
   {
-    foreach(Transform n in m_PanelWall3CanvasParent.transform) {
-      Destroy(n.gameObject);
+    foreach(Transform child in m_PanelWall3CanvasParent.transform) {
+      Destroy(child.gameObject);
     }
     //パネルが違う場合更新しない
     if (ApplicationController.panelWallNo == 3) {
@@ -51,61 +51,61 @@ public class PanelWall3 : MonoBehaviour {
     switch(_buttonNo)
     {
       case 300:
-        GameObject Screen300 = Instantiate(m_Screen300Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        GameObject newObj = Instantiate(m_Screen300Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 310:
-        Screen300 = Instantiate(m_Screen310Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen310Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 311:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE4] == Const.EventInfo.OFF) {
-          Screen300 = Instantiate(m_Screen311Prefab);
+          newObj = Instantiate(m_Screen311Prefab);
         } else {
           ApplicationController.nowScreenNo = 312;
-          Screen300 = Instantiate(m_Screen312Prefab);
+          newObj = Instantiate(m_Screen312Prefab);
         }
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 312:
-        Screen300 = Instantiate(m_Screen312Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen312Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 315:
-        Screen300 = Instantiate(m_Screen315Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen315Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 320:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE7] == Const.EventInfo.OFF) {
-          Screen300 = Instantiate(m_Screen320Prefab);
+          newObj = Instantiate(m_Screen320Prefab);
         } else {
           ApplicationController.nowScreenNo = 321;
-          Screen300 = Instantiate(m_Screen321Prefab);
+          newObj = Instantiate(m_Screen321Prefab);
         }
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 321:
-        Screen300 = Instantiate(m_Screen321Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen321Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 325:
-        Screen300 = Instantiate(m_Screen325Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen325Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         if (ApplicationController.hintInfo[Const.Hint.SHIKAKE3] == Const.HintInfo.OFF) {
           ApplicationController.hintInfo[Const.Hint.SHIKAKE3] = Const.HintInfo.ON;
           GameObject.FindWithTag("GameController").SendMessage("SaveHintInfo");
@@ -115,140 +115,140 @@ public class PanelWall3 : MonoBehaviour {
       case 331:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE17] == Const.EventInfo.OFF) {
           ApplicationController.nowScreenNo = 332;
-          Screen300 = Instantiate(m_Screen332Prefab);
+          newObj = Instantiate(m_Screen332Prefab);
         } else {
-          Screen300 = Instantiate(m_Screen331Prefab);
+          newObj = Instantiate(m_Screen331Prefab);
         }
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 340:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE12] == Const.EventInfo.OFF) {
-          Screen300 = Instantiate(m_Screen340Prefab);
+          newObj = Instantiate(m_Screen340Prefab);
         } else if (ApplicationController.eventInfo[Const.Event.SHIKAKE13] ==Const.EventInfo.OFF) {
           ApplicationController.nowScreenNo = 342;
-          Screen300 = Instantiate(m_Screen342Prefab);
+          newObj = Instantiate(m_Screen342Prefab);
         } else {
           ApplicationController.nowScreenNo = 341;
-          Screen300 = Instantiate(m_Screen341Prefab);
+          newObj = Instantiate(m_Screen341Prefab);
         }
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 341:
-        Screen300 = Instantiate(m_Screen341Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen341Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 342:
-        Screen300 = Instantiate(m_Screen342Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen342Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 351:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE6] == Const.EventInfo.OFF) {
           ApplicationController.nowScreenNo = 352;
-          Screen300 = Instantiate(m_Screen352Prefab);
+          newObj = Instantiate(m_Screen352Prefab);
         } else {
-          Screen300 = Instantiate(m_Screen351Prefab);
+          newObj = Instantiate(m_Screen351Prefab);
         }
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 352:
-        Screen300 = Instantiate(m_Screen352Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen352Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 360:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE18] == Const.EventInfo.OFF) {
-          Screen300 = Instantiate(m_Screen360Prefab);
+          newObj = Instantiate(m_Screen360Prefab);
         } else if (ApplicationController.eventInfo[Const.Event.SHIKAKE19] == Const.EventInfo.OFF) {
           ApplicationController.nowScreenNo = 367;
-          Screen300 = Instantiate(m_Screen367Prefab);
+          newObj = Instantiate(m_Screen367Prefab);
         } else {
           ApplicationController.nowScreenNo = 366;
-          Screen300 = Instantiate(m_Screen366Prefab);
+          newObj = Instantiate(m_Screen366Prefab);
         }
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 361:
-        Screen300 = Instantiate(m_Screen361Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen361Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 365:
-        Screen300 = Instantiate(m_Screen365Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen365Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 366:
-        Screen300 = Instantiate(m_Screen366Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen366Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 367:
-        Screen300 = Instantiate(m_Screen367Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen367Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 368:
-        Screen300 = Instantiate(m_Screen368Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen368Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 370:
-        Screen300 = Instantiate(m_Screen370Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen370Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 371:
-        Screen300 = Instantiate(m_Screen371Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen371Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 372:
-        Screen300 = Instantiate(m_Screen372Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen372Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 373:
-        Screen300 = Instantiate(m_Screen373Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen373Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 390:
         //音を鳴らす
         GameObject.FindWithTag("AudioMixerController").SendMessage("PlayOpenDoorSound");
-        Screen300 = Instantiate(m_Screen390Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen390Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         GameObject.FindWithTag("UIController").SendMessage("UnDispGamePlay");
         //花火を消す
         GameObject.FindWithTag("EffectController").SendMessage("DeleteHanabi");
         break;
 
       case 391:
-        Screen300 = Instantiate(m_Screen391Prefab);
-        Screen300.transform.SetParent(m_PanelWall3CanvasParent, false);
-        Screen300.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen391Prefab);
+        newObj.transform.SetParent(m_PanelWall3CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         //クリアー表示
         GameObject.FindWithTag("UIController").SendMessage("DispGameClear");
         //Analyticsを送る

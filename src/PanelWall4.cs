@@ -25,8 +25,8 @@ public class PanelWall4 : MonoBehaviour {
 
   void OnScreenButton(int _buttonNo)
   {
-    foreach (Transform n in m_PanelWall4CanvasParent.transform) {
-      Destroy(n.gameObject);
+    foreach (Transform child in m_PanelWall4CanvasParent.transform) {
+      Destroy(child.gameObject);
     }
     //パネルが違う場合更新しない
     if (ApplicationController.panelWallNo == 4) {
@@ -36,96 +36,96 @@ public class PanelWall4 : MonoBehaviour {
     switch(_buttonNo)
     {
       case 400:
-        GameObject Screen400 = Instantiate(m_Screen400Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        GameObject newObj = Instantiate(m_Screen400Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 410:
-        Screen400 = Instantiate(m_Screen410Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen410Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 420:
-        Screen400 = Instantiate(m_Screen420Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen420Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 421:
-        Screen400 = Instantiate(m_Screen421Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen421Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 430:
-        Screen400 = Instantiate(m_Screen430Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen430Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 440:
-        Screen400 = Instantiate(m_Screen440Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen440Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 450:
-        Screen400 = Instantiate(m_Screen450Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen450Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 460:
-        Screen400 = Instantiate(m_Screen460Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen460Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 470:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE2] == Const.EventInfo.OFF) {
-          Screen400 = Instantiate(m_Screen470Prefab);
+          newObj = Instantiate(m_Screen470Prefab);
         } else {
           ApplicationController.nowScreenNo = 471;
-          Screen400 = Instantiate(m_Screen471Prefab);
+          newObj = Instantiate(m_Screen471Prefab);
         }
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 471:
-        Screen400 = Instantiate(m_Screen471Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen471Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 480:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE20] == Const.EventInfo.OFF) {
           ApplicationController.nowScreenNo = 460;
-          Screen400 = Instantiate(m_Screen460Prefab);
+          newObj = Instantiate(m_Screen460Prefab);
         } else {
-          Screen400 = Instantiate(m_Screen480Prefab);
+          newObj = Instantiate(m_Screen480Prefab);
         }
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 490:
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE3] == Const.EventInfo.OFF) {
-          Screen400 = Instantiate(m_Screen490Prefab);
+          newObj = Instantiate(m_Screen490Prefab);
         } else {
           ApplicationController.nowScreenNo = 491;
-          Screen400 = Instantiate(m_Screen491Prefab);
+          newObj = Instantiate(m_Screen491Prefab);
         }
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
 
       case 491:
-        Screen400 = Instantiate(m_Screen491Prefab);
-        Screen400.transform.SetParent(m_PanelWall4CanvasParent, false);
-        Screen400.transform.localPosition = new Vector3(0f, 0f, 0f);
+        newObj = Instantiate(m_Screen491Prefab);
+        newObj.transform.SetParent(m_PanelWall4CanvasParent, false);
+        newObj.transform.localPosition = new Vector3(0f, 0f, 0f);
         break;
     }
 
