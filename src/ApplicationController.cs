@@ -39,7 +39,7 @@ public class ApplicationController : MonoBehaviour
 	public	static	float	musicVolume;
 	public	static	float	effectVolume;
 
-	private	const	int		NO_ITEM_TBL = 99;
+	public	const	int		NO_ITEM_TBL = 99;
 	private	const	int		SENKO_HANABI_MAX = 3;
 
 	private	static	readonly	string[]	ITEM_KEY = {

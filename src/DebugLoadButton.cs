@@ -50,7 +50,7 @@ public class DebugLoadButton : MonoBehaviour {
 		// itemTBLの読込
 		// itemTBLの初期化
 		for (int j = 0; j < ApplicationController.itemTBL.Length; j++) {
-			ApplicationController.itemTBL [j] = 99;
+			ApplicationController.itemTBL [j] = ApplicationController.NO_ITEM_TBL;
 		}
 		// 1個目のアイテム
 		key = Const.PlayerPrefsKey.SaveItem1;

@@ -95,7 +95,7 @@ public class GameplayController : MonoBehaviour {
 		ApplicationController.panelWallNo--;
 		if (ApplicationController.panelWallNo < WALL_START)
 		{
-			ApplicationController.panelWallNo = 4;
+			ApplicationController.panelWallNo = WALL_END;
 		}
 		DispScene();
 	}
@@ -105,7 +105,7 @@ public class GameplayController : MonoBehaviour {
 		ApplicationController.panelWallNo++;
 		if (ApplicationController.panelWallNo > WALL_END)
 		{
-			ApplicationController.panelWallNo = 1;
+			ApplicationController.panelWallNo = WALL_START;
 		}
 		DispScene();
 	}

@@ -13,7 +13,7 @@ public class ItemObj : MonoBehaviour
     {
         for (int i = 0; i < ApplicationController.itemTBL.Length; i++)
         {
-            if (ApplicationController.itemTBL[i] == 99)
+            if (ApplicationController.itemTBL[i] == ApplicationController.NO_ITEM_TBL)
             {
                 m_ItemImage[i].color = new Color32(255, 255, 255, 0);
             }
@@ -42,7 +42,7 @@ public class ItemObj : MonoBehaviour
 
         for (int i = 0; i < ApplicationController.itemTBL.Length; i++)
         {
-            if (ApplicationController.itemTBL[i] == 99)
+            if (ApplicationController.itemTBL[i] == ApplicationController.NO_ITEM_TBL)
             {
                 ApplicationController.itemTBL[i] = _itemNo;
                 tblNo = i;
@@ -179,7 +179,7 @@ public class ItemObj : MonoBehaviour
         {
             if (ApplicationController.itemTBL[i] == _itemNo)
             {
-                ApplicationController.itemTBL[i] = 99;                
+                ApplicationController.itemTBL[i] = ApplicationController.NO_ITEM_TBL;                
                 SaveItemField(i);
                 m_ItemImage[i].color = new Color32(255, 255, 255, 0);
                 break;
@@ -194,7 +194,7 @@ public class ItemObj : MonoBehaviour
 
     private void ItemButtonProc(int _buttonNo)
     {
-        if (ApplicationController.itemTBL[_buttonNo] == 99)
+        if (ApplicationController.itemTBL[_buttonNo] == ApplicationController.NO_ITEM_TBL)
         {
             return;
         }
@@ -208,7 +208,7 @@ public class ItemObj : MonoBehaviour
 
             for (int i = 0; i < ApplicationController.itemTBL.Length; i++)
             {
-                if (ApplicationController.itemTBL[i] == 99)
+                if (ApplicationController.itemTBL[i] == ApplicationController.NO_ITEM_TBL)
                 {
                     continue;
                 }
@@ -228,7 +228,7 @@ public class ItemObj : MonoBehaviour
         {
             for (int i = 0; i < ApplicationController.itemTBL.Length; i++)
             {
-                if (ApplicationController.itemTBL[i] == 99)
+                if (ApplicationController.itemTBL[i] == ApplicationController.NO_ITEM_TBL)
                 {
                     continue;
                 }

@@ -15,7 +15,7 @@ public class Screen120 : MonoBehaviour
   public void OnItemButton()
   {
     if (ApplicationController.eventInfo[Const.Event.SHIKAKE8] == Const.EventInfo.ON) {
-      GameObject.FindWithTag("PanelWall1").SendMessage("OnScreenButton", 100);
+      GameObject.FindWithTag("PanelWall1").SendMessage("OnScreenButton", Const.Screen.SCREEN_100);
       return;
     }
 

@@ -36,7 +36,7 @@ public class Screen460 : MonoBehaviour {
         }
         SetOmenImage();
         if (ApplicationController.itemInfo[Const.Item.OMEN] != Const.ItemInfo.DELETE_ITEM) {
-            m_Image460[3].color = new Color32(255, 255, 255,   0);
+            m_Image460[OMEN_WHITE].color = new Color32(255, 255, 255,   0);
         }
     }
 
