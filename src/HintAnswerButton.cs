@@ -3,7 +3,6 @@ using UnityEngine;
 public class HintAnswerButton : MonoBehaviour {
 
 	public void OnHintAnswerButton () {
-		GameObject gameobj = gameObject.transform.parent.gameObject;
-		gameobj.SendMessage ("OnAnserButton");
+		gameObject.transform.parent.SendMessage ("OnAnserButton");
 	}
 }

@@ -20,9 +20,7 @@ public class HintBoard : MonoBehaviour
 		SetHintNo ();
 		ApplicationController.hintNo = m_HintNo;
 
-		string eventName = "Hint";
-		var eventParameter = new System.Collections.Generic.Dictionary<string, object>() { { "HintNo", m_HintNo } };
-		Analytics.CustomEvent (eventName, eventParameter);
+		Analytics.CustomEvent ("Hint", new System.Collections.Generic.Dictionary<string, object>() { { "HintNo", m_HintNo } });
 
 		GameObject hintObj = Instantiate(m_HintPrefab[m_HintNo]);
 		hintObj.transform.SetParent(gameObject.transform, false);

@@ -3,7 +3,6 @@ using UnityEngine;
 public class HintLeftButton : MonoBehaviour {
 
 	public void OnHintLeftButton () {
-		GameObject gameobj = gameObject.transform.parent.gameObject;
-		gameobj.SendMessage ("OnLeftButton");
+		gameObject.transform.parent.SendMessage ("OnLeftButton");
 	}
 }

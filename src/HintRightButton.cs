@@ -16,7 +16,6 @@ public class HintRightButton : MonoBehaviour {
 	}
 
 	public void OnHintRightButton () {
-		GameObject gameobj = gameObject.transform.parent.gameObject;
-		gameobj.SendMessage ("OnRightButton");
+		gameObject.transform.parent.SendMessage ("OnRightButton");
 	}
 }

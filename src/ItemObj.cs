@@ -32,8 +32,7 @@ public class ItemObj : MonoBehaviour
 
         ZoomItemInfo zoomItemInfo = new ZoomItemInfo(_itemNo, Const.ZoomItemType.GET_ITEM);
 
-        GameObject uiController = GameObject.FindWithTag("UIController");
-        uiController.SendMessage("DispZoomItemBoard", zoomItemInfo);
+        GameObject.FindWithTag("UIController").SendMessage("DispZoomItemBoard", zoomItemInfo);
     }
 
     private void GetItemProc(int _itemNo)
@@ -103,8 +102,7 @@ public class ItemObj : MonoBehaviour
 
         ZoomItemInfo zoomItemInfo = new ZoomItemInfo(_itemNo, Const.ZoomItemType.GET_ITEM);
 
-        GameObject uiController = GameObject.FindWithTag("UIController");
-        uiController.SendMessage("DispZoomItemBoard", zoomItemInfo);
+        GameObject.FindWithTag("UIController").SendMessage("DispZoomItemBoard", zoomItemInfo);
     }
 
     private void GetItemSakuraPartsProc()
@@ -160,8 +158,7 @@ public class ItemObj : MonoBehaviour
             else
             {
                 ApplicationController.itemInfo[_itemNo] = Const.ItemInfo.SELECT_ITEM;
-                GameObject gameController = GameObject.FindWithTag("GameController");
-                gameController.SendMessage("SaveItemInfo");
+                GameObject.FindWithTag("GameController").SendMessage("SaveItemInfo");
                 UpdateItemSakuraPartsField();
             }
         }
@@ -199,8 +196,7 @@ public class ItemObj : MonoBehaviour
             return;
         }
 
-        GameObject audioController = GameObject.FindWithTag("AudioMixerController");
-        audioController.SendMessage("PlaySystemButtonTapSound");
+        GameObject.FindWithTag("AudioMixerController").SendMessage("PlaySystemButtonTapSound");
 
         if (ApplicationController.itemInfo[ApplicationController.itemTBL[_buttonNo]] == Const.ItemInfo.GET_ITEM)
         {
@@ -221,8 +217,7 @@ public class ItemObj : MonoBehaviour
 
             m_FrameImage[_buttonNo].color = selectColor;
             ApplicationController.itemInfo[ApplicationController.itemTBL[_buttonNo]] = Const.ItemInfo.SELECT_ITEM;
-            GameObject gameController = GameObject.FindWithTag("GameController");
-            gameController.SendMessage("SaveItemInfo");
+            GameObject.FindWithTag("GameController").SendMessage("SaveItemInfo");
         }
         else if (ApplicationController.itemInfo[ApplicationController.itemTBL[_buttonNo]] == Const.ItemInfo.SELECT_ITEM)
         {
@@ -236,14 +231,12 @@ public class ItemObj : MonoBehaviour
                 if (ApplicationController.itemInfo[ApplicationController.itemTBL[i]] == Const.ItemInfo.ZOOM_ITEM)
                 {
                     ApplicationController.itemInfo[ApplicationController.itemTBL[i]] = Const.ItemInfo.GET_ITEM;
-                    GameObject gameController = GameObject.FindWithTag("GameController");
-                    gameController.SendMessage("SaveItemInfo");
+                    GameObject.FindWithTag("GameController").SendMessage("SaveItemInfo");
                 }
             }
 
             ZoomItemInfo zoomItemInfo = new ZoomItemInfo(ApplicationController.itemTBL[_buttonNo], Const.ZoomItemType.ZOOM_ITEM);
-            GameObject uiController = GameObject.FindWithTag("UIController");
-            uiController.SendMessage("DispZoomItemBoard", zoomItemInfo);
+            GameObject.FindWithTag("UIController").SendMessage("DispZoomItemBoard", zoomItemInfo);
         }
     }
 
@@ -282,8 +275,7 @@ public class ItemObj : MonoBehaviour
 
     private Sprite GetItemImage(int _itemNo)
     {
-        GameObject gameController = GameObject.FindWithTag("GameController");
-        GameplayController gameplayController = gameController.gameObject.GetComponent<GameplayController>();
+        GameplayController gameplayController = GameObject.FindWithTag("GameController").GetComponent<GameplayController>();
         Sprite itemSprite;
         
         if (_itemNo == Const.Item.SAKURA_PARTS)

@@ -146,8 +146,7 @@ public class LanguageBoard : MonoBehaviour
 
     private void PlayTapSound()
     {
-        GameObject audioController = GameObject.FindWithTag("AudioMixerController");
-        audioController.SendMessage("PlaySystemButtonTapSound");
+        GameObject.FindWithTag("AudioMixerController").SendMessage("PlaySystemButtonTapSound");
     }
 
     public void OnJapaneseButton()

@@ -15,7 +15,6 @@ public class LockImageObj : MonoBehaviour
     private void UnlockKey()
     {
         m_LockImage.sprite = m_UnLockSprite;
-        GameObject audioController = GameObject.FindWithTag("AudioMixerController");
-        audioController.SendMessage("PlayUnlockKeySound");
+        GameObject.FindWithTag("AudioMixerController").SendMessage("PlayUnlockKeySound");
     }
 }

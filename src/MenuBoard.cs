@@ -49,22 +49,19 @@ public class MenuBoard : MonoBehaviour
 		}
 
 		m_OnButton = true;
-		GameObject audioController = GameObject.FindWithTag ("AudioMixerController");
-		audioController.SendMessage ("PlaySystemButtonTapSound");
+		GameObject.FindWithTag ("AudioMixerController").SendMessage ("PlaySystemButtonTapSound");
 
 
 		m_TitleImageObj.transform.DOPunchScale (new Vector3 (0.5f, 0.5f, 0.5f), 0.2f, 1, 0).OnComplete (() =>
             {
                 if (Debug.isDebugBuild)
                 {
-                    GameObject uiController = GameObject.FindWithTag("UIController");
-                    uiController.SendMessage("DispTitle");
+                    GameObject.FindWithTag("UIController").SendMessage("DispTitle");
                     Destroy(this.gameObject);
                 }
                 else
                 {
-                    GameObject adController = GameObject.FindWithTag("AdController");
-                    adController.SendMessage("ShowMovieInterstitialAds");
+                    GameObject.FindWithTag("AdController").SendMessage("ShowMovieInterstitialAds");
 
                     StartCoroutine("CoDispTitle");
                 }
@@ -75,8 +72,7 @@ public class MenuBoard : MonoBehaviour
 	IEnumerator CoDispTitle()
 	{
 		yield return new WaitForSeconds(0.5f);
-		GameObject uiController = GameObject.FindWithTag("UIController");
-		uiController.SendMessage("DispTitle");
+		GameObject.FindWithTag("UIController").SendMessage("DispTitle");
 		Destroy(this.gameObject);
 	}
 
@@ -86,12 +82,10 @@ public class MenuBoard : MonoBehaviour
 			return;
 		}
 
-		GameObject audioController = GameObject.FindWithTag ("AudioMixerController");
-		audioController.SendMessage ("PlaySystemButtonTapSound");
+		GameObject.FindWithTag ("AudioMixerController").SendMessage ("PlaySystemButtonTapSound");
 		m_OnButton = true;
 		
-		GameObject uiController = GameObject.FindWithTag ("UIController");
-		uiController.SendMessage ("DispHowToPlayBoard");
+		GameObject.FindWithTag ("UIController").SendMessage ("DispHowToPlayBoard");
 		Destroy (this.gameObject);
 	}
 
@@ -101,12 +95,10 @@ public class MenuBoard : MonoBehaviour
 			return;
 		}
 
-		GameObject audioController = GameObject.FindWithTag ("AudioMixerController");
-		audioController.SendMessage ("PlaySystemButtonTapSound");
+		GameObject.FindWithTag ("AudioMixerController").SendMessage ("PlaySystemButtonTapSound");
 
 		m_OnButton = true;
-		GameObject uiController = GameObject.FindWithTag ("UIController");
-		uiController.SendMessage ("DispLanguageBoard");
+		GameObject.FindWithTag ("UIController").SendMessage ("DispLanguageBoard");
 		Destroy (this.gameObject);
 	}
 
@@ -116,8 +108,7 @@ public class MenuBoard : MonoBehaviour
 			return;
 		}
 
-		GameObject audioController = GameObject.FindWithTag ("AudioMixerController");
-		audioController.SendMessage ("PlaySystemButtonTapSound");
+		GameObject.FindWithTag ("AudioMixerController").SendMessage ("PlaySystemButtonTapSound");
 
 		m_OnButton = true;
 		m_CloseImageObj.transform.DOPunchScale (new Vector3 (0.5f, 0.5f, 0.5f), 0.2f, 1, 0).OnComplete (() =>

@@ -17,10 +17,8 @@ public class MovieAdController : MonoBehaviour
         {
             initialized = true;
 
-            GameObject obj1 = GameObject.Find("AdfurikunMovieRewardUtility");
-            GameObject obj2 = GameObject.Find("AdfurikunMovieInterstitialUtility");
-            AdfurikunMovieRewardUtility mr = obj1.GetComponent<AdfurikunMovieRewardUtility>();
-            AdfurikunMovieInterstitialUtility mi = obj2.GetComponent<AdfurikunMovieInterstitialUtility>();
+            AdfurikunMovieRewardUtility mr = GameObject.Find("AdfurikunMovieRewardUtility").GetComponent<AdfurikunMovieRewardUtility>();
+            AdfurikunMovieInterstitialUtility mi = GameObject.Find("AdfurikunMovieInterstitialUtility").GetComponent<AdfurikunMovieInterstitialUtility>();
             mr.setMovieRewardSrcObject(this.gameObject);
             mi.setMovieInterstitialSrcObject(this.gameObject);
         }
@@ -64,9 +62,7 @@ public class MovieAdController : MonoBehaviour
 
         m_PlayMovieType = SHOW_HINT;
 
-        GameObject obj1 = GameObject.Find("AdfurikunMovieRewardUtility");
-
-        AdfurikunMovieRewardUtility mr = obj1.GetComponent<AdfurikunMovieRewardUtility>();
+        AdfurikunMovieRewardUtility mr = GameObject.Find("AdfurikunMovieRewardUtility").GetComponent<AdfurikunMovieRewardUtility>();
         mr.playMovieReward();
     }
 
@@ -76,9 +72,7 @@ public class MovieAdController : MonoBehaviour
 
         m_PlayMovieType = SHOW_ANSWER;
 
-        GameObject obj1 = GameObject.Find("AdfurikunMovieRewardUtility");
-
-        AdfurikunMovieRewardUtility mr = obj1.GetComponent<AdfurikunMovieRewardUtility>();
+        AdfurikunMovieRewardUtility mr = GameObject.Find("AdfurikunMovieRewardUtility").GetComponent<AdfurikunMovieRewardUtility>();
         mr.playMovieReward();
     }
 
@@ -86,9 +80,7 @@ public class MovieAdController : MonoBehaviour
     {
         DeleteAdBanner();
 
-        GameObject obj1 = GameObject.Find("AdfurikunMovieInterstitialUtility");
-
-        AdfurikunMovieInterstitialUtility mi = obj1.GetComponent<AdfurikunMovieInterstitialUtility>();
+        AdfurikunMovieInterstitialUtility mi = GameObject.Find("AdfurikunMovieInterstitialUtility").GetComponent<AdfurikunMovieInterstitialUtility>();
         mi.playMovieInterstitial();
     }
 
@@ -111,10 +103,8 @@ public class MovieAdController : MonoBehaviour
             return;
         }
 
-        GameObject obj1 = GameObject.Find("AdfurikunMovieRewardUtility");
-        GameObject obj2 = GameObject.Find("AdfurikunMovieInterstitialUtility");
-        AdfurikunMovieRewardUtility mr = obj1.GetComponent<AdfurikunMovieRewardUtility>();
-        AdfurikunMovieInterstitialUtility mi = obj2.GetComponent<AdfurikunMovieInterstitialUtility>();
+        AdfurikunMovieRewardUtility mr = GameObject.Find("AdfurikunMovieRewardUtility").GetComponent<AdfurikunMovieRewardUtility>();
+        AdfurikunMovieInterstitialUtility mi = GameObject.Find("AdfurikunMovieInterstitialUtility").GetComponent<AdfurikunMovieInterstitialUtility>();
         mr.disposeResource();
         mi.disposeResource();
     }
@@ -128,8 +118,6 @@ public class MovieAdController : MonoBehaviour
     void MovieRewardCallback(ArrayList vars)
     {
         int statusInt = (int)vars[0];
-        string code = (string)vars[1];
-        string msg = (string)vars[2];
         AdfurikunMovieRewardUtility.ADF_MovieStatus status = (AdfurikunMovieRewardUtility.ADF_MovieStatus)statusInt;
 
         switch (status)
@@ -179,8 +167,6 @@ public class MovieAdController : MonoBehaviour
     void MovieInterstitialCallback(ArrayList vars)
     {
         int statusInt = (int)vars[0];
-        string code = (string)vars[1];
-        string msg = (string)vars[2];
         AdfurikunMovieInterstitialUtility.ADF_MovieStatus status = (AdfurikunMovieInterstitialUtility.ADF_MovieStatus)statusInt;
 
         switch (status)

@@ -10,11 +10,9 @@ public class ScreenGetItem : MonoBehaviour {
 
     void Start () {
         if (ApplicationController.itemInfo[m_ItemNo] == Const.ItemInfo.NO_ITEM) {
-            Texture2D theTexture = Resources.Load(m_BeforeImage) as Texture2D;
-            m_ScreenImage.texture = theTexture;
+            m_ScreenImage.texture = Resources.Load(m_BeforeImage) as Texture2D;
         } else {
-            Texture2D theTexture = Resources.Load(m_AfterImage) as Texture2D;
-            m_ScreenImage.texture = theTexture;
+            m_ScreenImage.texture = Resources.Load(m_AfterImage) as Texture2D;
         }
     }
 
@@ -22,8 +20,7 @@ public class ScreenGetItem : MonoBehaviour {
 
         if (ApplicationController.itemInfo[m_ItemNo] == Const.ItemInfo.NO_ITEM) {
             GameObject.FindWithTag("GameController").SendMessage("GetItem", m_ItemNo);
-            Texture2D theTexture = Resources.Load(m_AfterImage) as Texture2D;
-            m_ScreenImage.texture = theTexture;
+            m_ScreenImage.texture = Resources.Load(m_AfterImage) as Texture2D;
         }
     }
 }

@@ -14,8 +14,7 @@ public class ShareButton : MonoBehaviour {
 
 	void OnEnable () {
 		m_ShareButtonImage.sprite = m_GoogleShareImage;
-		Texture2D shareImage = Resources.Load("Share/shareImage") as Texture2D;
-		m_ShareImage = shareImage;
+		m_ShareImage = Resources.Load("Share/shareImage") as Texture2D;
 	}
 
 	public void OnShareButton () {

@@ -37,11 +37,11 @@ public class ZoomItemBoard : MonoBehaviour {
 
 		if (_info.itemNo == Const.Item.SAKURA_PARTS) {
 			if (ApplicationController.itemSakuraPartsCount == 2) {
-				GameplayController gameplayController = GameObject.FindWithTag("GameController").gameObject.GetComponent<GameplayController>();
+				GameplayController gameplayController = GameObject.FindWithTag("GameController").GetComponent<GameplayController>();
 				m_ItemImage.sprite = gameplayController.GetItemImage( Const.Item.SAKURA_PARTS_2KO );
 				
 			} else {
-				GameplayController gameplayController = GameObject.FindWithTag("GameController").gameObject.GetComponent<GameplayController>();
+				GameplayController gameplayController = GameObject.FindWithTag("GameController").GetComponent<GameplayController>();
 				m_ItemImage.sprite = gameplayController.GetItemImage( _info.itemNo );
 			}
 			
@@ -50,7 +50,7 @@ public class ZoomItemBoard : MonoBehaviour {
 
 			// アイテムズーム
 			if (_info.zoomType == Const.ZoomItemType.ZOOM_ITEM) {
-				GameplayController gameplayController = GameObject.FindWithTag("GameController").gameObject.GetComponent<GameplayController>();
+				GameplayController gameplayController = GameObject.FindWithTag("GameController").GetComponent<GameplayController>();
 				m_ItemImage.sprite = gameplayController.GetItemImage( Const.Item.OPEN_MEMO );
 				
 				m_ItemImageObj.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(600f, 600f); //サイズ
@@ -64,12 +64,12 @@ public class ZoomItemBoard : MonoBehaviour {
 				
 			// アイテムゲット
 			} else {
-				GameplayController gameplayController = GameObject.FindWithTag("GameController").gameObject.GetComponent<GameplayController>();
+				GameplayController gameplayController = GameObject.FindWithTag("GameController").GetComponent<GameplayController>();
 				m_ItemImage.sprite = gameplayController.GetItemImage( _info.itemNo );
 			}
 			
 		} else {
-			GameplayController gameplayController = GameObject.FindWithTag("GameController").gameObject.GetComponent<GameplayController>();
+			GameplayController gameplayController = GameObject.FindWithTag("GameController").GetComponent<GameplayController>();
 			m_ItemImage.sprite = gameplayController.GetItemImage( _info.itemNo );
 		}
 				

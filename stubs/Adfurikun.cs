@@ -21,7 +21,7 @@ public class AdfurikunMovieRewardUtility : MonoBehaviour
 		Console.WriteLine("Ad: " + kind + " plays");
 		foreach (ADF_MovieStatus s in new[] { ADF_MovieStatus.START, ADF_MovieStatus.FINISH, ADF_MovieStatus.CLOSE })
 		{
-			src.SendMessage(callback, new ArrayList { (int)s, "", "" });
+			src.SendMessage(callback, new ArrayList { (int)s });
 		}
 	}
 }

@@ -93,7 +93,7 @@ public class BoardTests : GameTest
 	{
 		NewGame();
 		GameObject.FindWithTag("AdController").SendMessage("MovieRewardCallback",
-			new ArrayList { (int)AdfurikunMovieRewardUtility.ADF_MovieStatus.ERROR, "", "" });
+			new ArrayList { (int)AdfurikunMovieRewardUtility.ADF_MovieStatus.ERROR });
 		GameScene.Settle();
 		Assert.NotNull(Active("ErrorAdsBoard"));
 		Assert.Null(Active("HintBoard"));
