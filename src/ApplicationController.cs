@@ -10,7 +10,7 @@ public class ApplicationController : MonoBehaviour
 	public	static	int[]	saveHintInfo	= new int[23];
 	public	static	int[]	saveItemInfo	= new int[19];
 	public	static	int[]	itemTBL			= new int[6];		// アイテム欄 (99 = 空き)
-	public	static	int[]	throwShurikn	= new int[5];
+	public	static	int[]	throwShuriken	= new int[5];
 	public	static	int		shojiOpen;
 	public	static	int		andonLight;
 	public	static	int		itemSakuraPartsCount;
@@ -60,7 +60,7 @@ public class ApplicationController : MonoBehaviour
 		LoadInfo(Const.PlayerPrefsKey.EventInfo, eventInfo);
 		LoadInfo(Const.PlayerPrefsKey.HintInfo, hintInfo);
 		LoadInfo(Const.PlayerPrefsKey.ItemInfo, itemInfo);
-		LoadInfo(Const.PlayerPrefsKey.ThrowShuriken, throwShurikn);
+		LoadInfo(Const.PlayerPrefsKey.ThrowShuriken, throwShuriken);
 		for (int i = 0; i < itemTBL.Length; i++)
 		{
 			itemTBL[i] = PlayerPrefs.GetInt(ITEM_KEY[i], itemTBL[i]);
@@ -104,7 +104,7 @@ public class ApplicationController : MonoBehaviour
 		SaveInfo(Const.PlayerPrefsKey.EventInfo, eventInfo);
 		SaveInfo(Const.PlayerPrefsKey.HintInfo, hintInfo);
 		SaveInfo(Const.PlayerPrefsKey.ItemInfo, itemInfo);
-		SaveInfo(Const.PlayerPrefsKey.ThrowShuriken, throwShurikn);
+		SaveInfo(Const.PlayerPrefsKey.ThrowShuriken, throwShuriken);
 		for (int i = 0; i < itemTBL.Length; i++)
 		{
 			PlayerPrefs.SetInt(ITEM_KEY[i], itemTBL[i]);
@@ -137,9 +137,9 @@ public class ApplicationController : MonoBehaviour
 		{
 			itemTBL[i] = NO_ITEM_TBL;
 		}
-		for (int i = 0; i < throwShurikn.Length; i++)
+		for (int i = 0; i < throwShuriken.Length; i++)
 		{
-			throwShurikn[i] = Const.ThrowShuriken.NO_THROW;
+			throwShuriken[i] = Const.ThrowShuriken.NO_THROW;
 		}
 		shojiOpen				= Const.Shoji.CLOSE;
 		andonLight				= Const.AndonLight.WHITE;

@@ -3,6 +3,6 @@ using UnityEngine;
 public class HintAnswerButton : MonoBehaviour {
 
 	public void OnHintAnswerButton () {
-		gameObject.transform.parent.SendMessage ("OnAnserButton");
+		gameObject.transform.parent.SendMessage ("OnAnswerButton");
 	}
 }

@@ -137,7 +137,7 @@ public class HintBase : MonoBehaviour
 		});
 	}
 
-	private	void OnAnserButton()
+	private	void OnAnswerButton()
 	{
 		if (m_OnButton)
 		{

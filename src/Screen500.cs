@@ -22,8 +22,8 @@ public class Screen500 : MonoBehaviour {
 
         // しゅりけんを投げている場合
         if (ApplicationController.eventInfo[Const.Event.SHIKAKE14] == Const.EventInfo.OFF) {
-            for (int i = 0; i < ApplicationController.throwShurikn.Length; i++) {
-                if (ApplicationController.throwShurikn[i] == Const.ThrowShuriken.NO_THROW) {
+            for (int i = 0; i < ApplicationController.throwShuriken.Length; i++) {
+                if (ApplicationController.throwShuriken[i] == Const.ThrowShuriken.NO_THROW) {
                     m_Image500bObj[i].SetActive(true);
                     m_Image500cObj[i].SetActive(false);
                 } else {
@@ -32,7 +32,7 @@ public class Screen500 : MonoBehaviour {
                 }
             }
         } else {
-            for (int i = 0; i < ApplicationController.throwShurikn.Length; i++) {
+            for (int i = 0; i < ApplicationController.throwShuriken.Length; i++) {
                 m_Image500bObj[i].SetActive(false);
                 m_Image500cObj[i].SetActive(true);
             }

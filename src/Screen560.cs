@@ -9,8 +9,8 @@ public class Screen560 : MonoBehaviour {
 
     void Start() {
 
-        for (int i = 0; i < ApplicationController.throwShurikn.Length; i++) {
-            if (ApplicationController.throwShurikn[i] == Const.ThrowShuriken.NO_THROW) {
+        for (int i = 0; i < ApplicationController.throwShuriken.Length; i++) {
+            if (ApplicationController.throwShuriken[i] == Const.ThrowShuriken.NO_THROW) {
                 m_Image560aObj[i].SetActive(true);
                 m_Image560bObj[i].SetActive(false);
             } else {
@@ -31,7 +31,7 @@ public class Screen560 : MonoBehaviour {
         }
 
         // 投げていた場合
-        if (ApplicationController.throwShurikn[_buttonNo] == Const.ThrowShuriken.THROW) {
+        if (ApplicationController.throwShuriken[_buttonNo] == Const.ThrowShuriken.THROW) {
             return;
         }
 
@@ -44,20 +44,20 @@ public class Screen560 : MonoBehaviour {
 
         m_Image560aObj[_buttonNo].SetActive(false);
         m_Image560bObj[_buttonNo].SetActive(true);
-        ApplicationController.throwShurikn[_buttonNo] = Const.ThrowShuriken.THROW;
+        ApplicationController.throwShuriken[_buttonNo] = Const.ThrowShuriken.THROW;
 
-        string theValue = ApplicationController.throwShurikn[0].ToString();
-        for (int i = 1; i < ApplicationController.throwShurikn.Length; i++) {
-            theValue += ApplicationController.throwShurikn[i].ToString();
+        string strThrowShuriken = ApplicationController.throwShuriken[0].ToString();
+        for (int i = 1; i < ApplicationController.throwShuriken.Length; i++) {
+            strThrowShuriken += ApplicationController.throwShuriken[i].ToString();
         }
-        PlayerPrefs.SetString(Const.PlayerPrefsKey.ThrowShuriken, theValue);
+        PlayerPrefs.SetString(Const.PlayerPrefsKey.ThrowShuriken, strThrowShuriken);
         PlayerPrefs.Save();
 
-        if (ApplicationController.throwShurikn[0] == Const.ThrowShuriken.THROW &&
-            ApplicationController.throwShurikn[1] == Const.ThrowShuriken.THROW &&
-            ApplicationController.throwShurikn[2] == Const.ThrowShuriken.THROW &&
-            ApplicationController.throwShurikn[3] == Const.ThrowShuriken.THROW &&
-            ApplicationController.throwShurikn[4] == Const.ThrowShuriken.THROW) {
+        if (ApplicationController.throwShuriken[0] == Const.ThrowShuriken.THROW &&
+            ApplicationController.throwShuriken[1] == Const.ThrowShuriken.THROW &&
+            ApplicationController.throwShuriken[2] == Const.ThrowShuriken.THROW &&
+            ApplicationController.throwShuriken[3] == Const.ThrowShuriken.THROW &&
+            ApplicationController.throwShuriken[4] == Const.ThrowShuriken.THROW) {
 
             m_LockImageObj.SendMessage("UnlockKey");
 

@@ -118,7 +118,7 @@ public class PuzzleTests2 : GameTest
 
 		Restart();
 		Assert.Equal(ON, ApplicationController.eventInfo[Const.Event.SHIKAKE14]);
-		Assert.All(ApplicationController.throwShurikn, t => Assert.Equal(Const.ThrowShuriken.THROW, t));
+		Assert.All(ApplicationController.throwShuriken, t => Assert.Equal(Const.ThrowShuriken.THROW, t));
 	}
 
 	[Fact]
