@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// Jobs 26-34: hint, answer, menu, how to play, language, sound, clear screen, banners, debug save and load.
+/// Hint, answer, menu, how to play, language, sound, clear screen, banners, debug save and load.
 public class BoardTests : GameTest
 {
 	const string ReviewUrl = "OpenURL https://play.google.com/store/apps/details?id=com.example.app";

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// Jobs 8-14: clock, sweets, colour buttons, kokeshi, dial, sakura parts, shoji key.
+/// Clock, sweets, colour buttons, kokeshi, dial, sakura parts, shoji key.
 public class PuzzleTests1 : GameTest
 {
 	const int ON = 1, OFF = 0;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// Jobs 16-25: wind chime, net and handle, red and black buttons, shuriken, sparkler, number locks, masks, escape.
+/// Wind chime, net and handle, red and black buttons, shuriken, sparkler, number locks, masks, escape.
 public class PuzzleTests2 : GameTest
 {
 	static readonly int ON = Const.EventInfo.ON;

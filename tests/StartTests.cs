@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.Audio;
 using Xunit;
 
-/// Jobs 1-3: start, new game, continue.
+/// Start, new game, continue.
 public class StartTests : GameTest
 {
 	[Fact]

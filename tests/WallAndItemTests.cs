@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// Jobs 4-7 and 15: looking around, items, combining, keys; shoji, light and lantern.
+/// Looking around, items, combining, keys; shoji, light and lantern.
 public class WallAndItemTests : GameTest
 {
 	static readonly Color32 Selected = new Color32(255, 132, 0, 255);
@@ -47,7 +47,7 @@ public class WallAndItemTests : GameTest
 		Tap("LoadButton", "OnLoadGameButton");
 	}
 
-	// Job 4: look around.
+	// Look around.
 	[Fact]
 	public void TheArrowsTurnTheRoomAndAScreenButtonLeadsInAndBackOut()
 	{
@@ -169,7 +169,7 @@ public class WallAndItemTests : GameTest
 		Assert.NotNull(Active("Screen581"));
 	}
 
-	// Job 5: items.
+	// Items.
 	[Fact]
 	public void AnItemPickedUpIsShownAndFillsTheBarThenATapSelectsItAndASecondZoomsIt()
 	{
@@ -285,7 +285,7 @@ public class WallAndItemTests : GameTest
 		Assert.Contains("ITEM OVER", Output);
 	}
 
-	// Job 6: combine.
+	// Combine.
 	[Fact]
 	public void ThePicturePartsZoomedAndSelectedBecomeThePicture()
 	{
@@ -322,7 +322,7 @@ public class WallAndItemTests : GameTest
 		Assert.Equal(new[] { 15, Empty }, ApplicationController.itemTBL[..2]);
 	}
 
-	// Job 7: use a key.
+	// Use a key.
 	[Fact]
 	public void TheSelectedKeyUnlocksItsEventAndOpensTheScreen()
 	{
@@ -357,7 +357,7 @@ public class WallAndItemTests : GameTest
 		Assert.Equal(Const.Item.NAYA_KEY, ApplicationController.itemTBL[0]);
 	}
 
-	// Job 15: shoji, light and lantern.
+	// Shoji, light and lantern.
 	[Fact]
 	public void TheShojiOpensAndClosesFromWallOneAndStaysAsLeft()
 	{
