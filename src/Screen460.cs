@@ -100,7 +100,7 @@ public class Screen460 : MonoBehaviour {
 
             m_OnFirstTap = false;
 
-            // 【xと_buttonNoの位置を交換する】
+            // 【m_FirstTapButtonNoと_buttonNoの位置を交換する】
             int theFirstNo = 0;
             int theSecondNo = 0;
             for (int i = 0; i < ApplicationController.omenStatus.Length; i++) {
